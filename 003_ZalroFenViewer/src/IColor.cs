@@ -1,0 +1,28 @@
+namespace ZalroFenViewer
+{
+	
+	
+	/// <summary>
+	/// Interface IColor
+	/// </summary>
+	[System.Runtime.InteropServices.ComImportAttribute()]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+	[System.Runtime.InteropServices.Guid("626A58B4-E80F-48AC-8099-E08E36189E64")]
+	public interface IColor
+	{
+		
+		/// <summary>
+		/// Interface IColor
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(6)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		void SetRGB([System.Runtime.InteropServices.InAttribute()] byte R, [System.Runtime.InteropServices.InAttribute()] byte G, [System.Runtime.InteropServices.InAttribute()] byte B);
+				
+		/// <summary>
+		/// Interface IColor
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(7)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		void SetRGBA([System.Runtime.InteropServices.InAttribute()] byte R, [System.Runtime.InteropServices.InAttribute()] byte G, [System.Runtime.InteropServices.InAttribute()] byte B, [System.Runtime.InteropServices.InAttribute()] byte A);
+	}
+}

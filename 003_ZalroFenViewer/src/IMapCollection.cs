@@ -1,0 +1,45 @@
+namespace ZalroFenViewer
+{
+	
+	
+	/// <summary>
+	/// Interface IMapCollection
+	/// </summary>
+	[System.Runtime.InteropServices.ComImportAttribute()]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+	[System.Runtime.InteropServices.GuidAttribute("3BDB9FB9-72A7-4561-8F74-6AF88E4C5AC3")]
+	public interface IMapCollection
+	{
+		
+		/// <summary>
+		/// Interface IMapCollection
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(3)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		void Add([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Map value);
+				
+		/// <summary>
+		/// Interface IMapCollection
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(4)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+		Layer FindLayerByID([System.Runtime.InteropServices.InAttribute()] uint ID);
+				
+		/// <summary>
+		/// Interface IMapCollection
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(5)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+		Map GetMapOfLayer([System.Runtime.InteropServices.InAttribute()] uint layerID);
+				
+		/// <summary>
+		/// Interface IMapCollection
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(6)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+		Map GetByID([System.Runtime.InteropServices.InAttribute()] uint mapID);
+	}
+}

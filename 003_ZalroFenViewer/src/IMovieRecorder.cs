@@ -1,0 +1,42 @@
+namespace ZalroFenViewer
+{
+	
+	
+	/// <summary>
+	/// Interface IMovieRecorder
+	/// </summary>
+	[System.Runtime.InteropServices.ComImportAttribute()]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+	[System.Runtime.InteropServices.GuidAttribute("46B9B53A-5373-4306-9EF7-56E61760162F")]
+	public interface IMovieRecorder
+	{
+		
+		/// <summary>
+		/// Interface IMovieRecorder
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(4)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		void StartRecording([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Scene Scene);
+				
+		/// <summary>
+		/// Interface IMovieRecorder
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(5)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		void StopRecording();
+				
+		/// <summary>
+		/// Interface IMovieRecorder
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(8)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		bool ShowOptionsDialog([System.Runtime.InteropServices.InAttribute()] uint hWndParent, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] IStream optionStream);
+				
+		/// <summary>
+		/// Interface IMovieRecorder
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(9)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		void LoadOptions([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] IStream optionStream);
+	}
+}

@@ -1,0 +1,28 @@
+namespace ZalroFenViewer
+{
+	
+	
+	/// <summary>
+	/// Interface IPickResultCollection
+	/// </summary>
+	[System.Runtime.InteropServices.ComImportAttribute()]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+	[System.Runtime.InteropServices.GuidAttribute("F138C0EA-7699-4BAE-BC70-C4F41A5F3965")]
+	public interface IPickResultCollection
+	{
+		
+		/// <summary>
+		/// Interface IPickResultCollection
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(1)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		void Add([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] sceneObject sceneObject, [System.Runtime.InteropServices.InAttribute()] double distance);
+				
+		/// <summary>
+		/// Interface IPickResultCollection
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(4)]
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		double get_distance([System.Runtime.InteropServices.InAttribute()] int index);
+	}
+}

@@ -1,0 +1,275 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+namespace ZalroFenViewer
+{
+	/// <summary>
+	/// COM coclass wrapper; every member is an InternalCall extern, so the runtime routes calls to
+	/// the native object and DispId values must match the type library. Events arrive through
+	/// ISceneViewerControlEvents_Event, named by ComSourceInterfaces.
+	/// </summary>
+	[ComImport, Guid("747BC773-BBAF-483D-B6D1-8770B322265F"), TypeLibType((short)0x22), ClassInterface((short)0x0), ComSourceInterfaces("ZalroFenViewer.ISceneViewerControlEvents\0\0")]
+	public class SceneViewerControlClass : ISceneViewerControl, SceneViewerControl, ISceneViewerControlEvents_Event
+	{
+		/// <summary>
+		/// Strings cross as BSTRs; a null string marshals as a null BSTR.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(1)]
+		public virtual extern void LoadScene([In, MarshalAs(UnmanagedType.BStr)] string Location, [In, MarshalAs(UnmanagedType.BStr)] string xml);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(2)]
+		public virtual extern void LoadModel([In, MarshalAs(UnmanagedType.BStr)] string filename);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(3)]
+		public virtual extern void Initialize();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(6)]
+		public virtual extern void ZoomFullExtent();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(8)]
+		public virtual extern void PauseRendering();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(9)]
+		public virtual extern void ResumeRendering();
+
+		/// <summary>
+		/// The caller supplies elapsed time, so frames can be driven from the host's own loop.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(12)]
+		public virtual extern void RenderOneFrame([In] float elapsedTime);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(13)]
+		public virtual extern void ForceTimeSinceLastFrame([In] float timeSinceLastFrame);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(19)]
+		public virtual extern void CloseScene();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(21)]
+		public virtual extern void LogMessage([In, MarshalAs(UnmanagedType.BStr)] string message);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(24)]
+		public virtual extern void ClosePackage();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(25)]
+		public virtual extern void OpenPackage();
+	}
+
+	/// <summary>
+	/// Coclass wrapper for a native vector; arithmetic runs in the native object.
+	/// </summary>
+	[ComImport, TypeLibType((short)2), Guid("7FAC83D2-9828-42F0-8286-96C8C535A855"), ClassInterface((short)0)]
+	public class Vector3Class : IVector3, Vector3
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(4)]
+		public virtual extern void Set([In] float X, [In] float Y, [In] float Z);
+
+		/// <summary>
+		/// All three components return through out parameters in one call.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(5)]
+		public virtual extern void Query(out float X, out float Y, out float Z);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(6)]
+		public virtual extern void Normalize();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(7)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		public virtual extern Vector3 Clone();
+
+		/// <summary>
+		/// Returns a Vector3 interface rather than changing this one, judging by the return type;
+		/// the argument must also be a COM Vector3.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(9)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		public virtual extern Vector3 Add([In, MarshalAs(UnmanagedType.Interface)] Vector3 v);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(10)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		public virtual extern Vector3 Subtract([In, MarshalAs(UnmanagedType.Interface)] Vector3 v);
+	}
+
+	/// <summary>
+	/// Navigation tool fed raw input by the host; ZoomToolClass exposes the same DispId layout, so
+	/// both can be driven alike.
+	/// </summary>
+	[ComImport, TypeLibType((short)2), Guid("E0F71C32-C49A-49DC-9CDA-F086321A5324"), ClassInterface((short)0)]
+	public class WalkToolClass : IWalkTool, WalkTool
+	{
+		/// <summary>
+		/// Takes a Scene interface and returns an int status from the native side.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(3)]
+		public virtual extern int Activate([In, MarshalAs(UnmanagedType.Interface)] Scene Scene);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(4)]
+		public virtual extern void Deactivate();
+
+		/// <summary>
+		/// Active is an int, not bool, so it crosses as a plain 32-bit value.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(5)]
+		public virtual extern void ActivateWindow([In] int Active);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(6)]
+		public virtual extern void KeyDown([In] uint key);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(7)]
+		public virtual extern void KeyUp([In] uint key);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(8)]
+		public virtual extern void MouseDown([In] uint button, [In] int X, [In] int Y);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(9)]
+		public virtual extern void MouseUp([In] uint button, [In] int X, [In] int Y);
+
+		/// <summary>
+		/// buttons is a mask of held buttons, unlike the single button in MouseDown and MouseUp.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(10)]
+		public virtual extern void MouseMove([In] uint buttons, [In] int X, [In] int Y);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(11)]
+		public virtual extern void MouseWheel([In] int delta);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(12)]
+		public virtual extern void ProcessFrame([In] float frameTime);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(14)]
+		public virtual extern void DoubleClick([In] uint button, [In] int X, [In] int Y);
+	}
+
+	[ComImport, TypeLibType((short)2), ClassInterface((short)0), Guid("4D38547D-ABB2-42EC-A816-92E3827BD58C")]
+	public class ZoomToolClass : IZoomTool, ZoomTool
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(3)]
+		public virtual extern int Activate([In, MarshalAs(UnmanagedType.Interface)] Scene Scene);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(4)]
+		public virtual extern void Deactivate();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(5)]
+		public virtual extern void ActivateWindow([In] int Active);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(6)]
+		public virtual extern void KeyDown([In] uint key);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(7)]
+		public virtual extern void KeyUp([In] uint key);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(8)]
+		public virtual extern void MouseDown([In] uint button, [In] int X, [In] int Y);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(9)]
+		public virtual extern void MouseUp([In] uint button, [In] int X, [In] int Y);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(10)]
+		public virtual extern void MouseMove([In] uint buttons, [In] int X, [In] int Y);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(11)]
+		public virtual extern void MouseWheel([In] int delta);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(12)]
+		public virtual extern void ProcessFrame([In] float frameTime);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(14)]
+		public virtual extern void DoubleClick([In] uint button, [In] int X, [In] int Y);
+	}
+
+	/// <summary>
+	/// Pack = 4 keeps this at two adjacent 32-bit halves, so it can sit on a 4-byte boundary inside
+	/// tagSTATSTG.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 4)]
+	public struct _FILETIME
+	{
+		/// <summary>
+		/// Low 32 bits of a 64-bit count; combine as ((ulong)high &lt;&lt; 32) | low, e.g. high 1,
+		/// low 0 gives 4294967296.
+		/// </summary>
+		public uint dwLowDateTime;
+		public uint dwHighDateTime;
+	}
+
+	/// <summary>
+	/// Single 64-bit field standing in for the native union, so only QuadPart is exposed.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
+	public struct _LARGE_INTEGER
+	{
+		public long QuadPart;
+	}
+
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
+	public struct _ULARGE_INTEGER
+	{
+		public ulong QuadPart;
+	}
+
+	/// <summary>
+	/// Field order and types must mirror the native statistics record exactly, since marshalling is
+	/// sequential.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
+	public struct tagSTATSTG
+	{
+		/// <summary>
+		/// Marshalled as a UTF-16 string pointer; the managed side gets a copy.
+		/// </summary>
+		[MarshalAs(UnmanagedType.LPWStr)]
+		public string pwcsName;
+		public uint type;
+		/// <summary>
+		/// Size in bytes as an unsigned 64-bit value.
+		/// </summary>
+		public _ULARGE_INTEGER cbSize;
+		public _FILETIME mtime;
+		public _FILETIME ctime;
+		public _FILETIME atime;
+		public uint grfMode;
+		public uint grfLocksSupported;
+		public Guid clsid;
+		public uint grfStateBits;
+		public uint reserved;
+	}
+}
