@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
-using AxZalroFenViewer;
 using ZalroFenViewer;
 using ZalroFen.ESRI;
 using ZalroFen.Shared;
 
 namespace ZalroFen
 {
+    using AxZalroFenViewer;
     public class ViewerWindow : Form
     {
         /* --------------------------------------
@@ -1879,7 +1879,7 @@ namespace ZalroFen
                 return;
             }
 
-            Message message = e.Message;
+            Shared.Message message = e.Message;
 
             switch (message.Type)
             {
@@ -2278,6 +2278,9 @@ namespace ZalroFen
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
         private System.Windows.Forms.ToolStripMenuItem mnuFullExtent;
         private System.Windows.Forms.ToolStripMenuItem mnuGoToBookmark;
+        private System.Windows.Forms.ToolStripMenuItem mnuSaveBookmark;
+        private System.Windows.Forms.ToolStripMenuItem mnuHelpIndex;
+        private System.Windows.Forms.ToolStripMenuItem mnuDebugPriority;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
         private System.Windows.Forms.ToolStripMenuItem mnuIdentify;
@@ -2380,6 +2383,9 @@ namespace ZalroFen
             this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
             this.mnuFullExtent = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuGoToBookmark = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuSaveBookmark = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuHelpIndex = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuDebugPriority = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.mnuSolidGround = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSelection = new System.Windows.Forms.ToolStripMenuItem();
@@ -2585,6 +2591,7 @@ namespace ZalroFen
             this.toolStripSeparator9,
             this.mnuFullExtent,
             this.mnuGoToBookmark,
+            this.mnuSaveBookmark,
             this.toolStripSeparator3,
             this.mnuSolidGround});
             this.mnuNavigation.Name = "mnuNavigation";
@@ -2654,7 +2661,7 @@ namespace ZalroFen
             this.mnuFullExtent.Name = "mnuFullExtent";
             this.mnuFullExtent.Size = new System.Drawing.Size(171, 22);
             this.mnuFullExtent.Text = "Full Extent";
-            this.mnuFullExtent.Click += new System.EventHandler(this.mnuFullExtent_Click_1);
+            this.mnuFullExtent.Click += new System.EventHandler(this.mnuFullExtent_Click);
             // 
             // mnuGoToBookmark
             // 
@@ -2662,6 +2669,13 @@ namespace ZalroFen
             this.mnuGoToBookmark.Name = "mnuGoToBookmark";
             this.mnuGoToBookmark.Size = new System.Drawing.Size(171, 22);
             this.mnuGoToBookmark.Text = "Go to Bookmark";
+            // 
+            // mnuSaveBookmark
+            // 
+            this.mnuSaveBookmark.Name = "mnuSaveBookmark";
+            this.mnuSaveBookmark.Size = new System.Drawing.Size(171, 22);
+            this.mnuSaveBookmark.Text = "Save Bookmark...";
+            this.mnuSaveBookmark.Click += new System.EventHandler(this.mnuSaveBookmark_Click);
             // 
             // toolStripSeparator3
             // 
@@ -2799,7 +2813,8 @@ namespace ZalroFen
             this.mnuAdvanced.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuViewDebugInfo,
             this.mnuMessageWindow,
-            this.mnuWireframe});
+            this.mnuWireframe,
+            this.mnuDebugPriority});
             this.mnuAdvanced.Name = "mnuAdvanced";
             this.mnuAdvanced.Size = new System.Drawing.Size(188, 22);
             this.mnuAdvanced.Text = "Advanced";
@@ -2825,10 +2840,18 @@ namespace ZalroFen
             this.mnuWireframe.Text = "Wireframe";
             this.mnuWireframe.Click += new System.EventHandler(this.mnuWireframe_Click);
             // 
+            // mnuDebugPriority
+            // 
+            this.mnuDebugPriority.Name = "mnuDebugPriority";
+            this.mnuDebugPriority.Size = new System.Drawing.Size(168, 22);
+            this.mnuDebugPriority.Text = "Priority...";
+            this.mnuDebugPriority.Click += new System.EventHandler(this.mnuDebugPriority_Click);
+            // 
             // mnuHelp
             // 
             this.mnuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuHelpContents,
+            this.mnuHelpIndex,
             this.mnuHelpSearch,
             this.toolStripSeparator10,
             this.mnuAbout});
@@ -2842,6 +2865,13 @@ namespace ZalroFen
             this.mnuHelpContents.Size = new System.Drawing.Size(174, 22);
             this.mnuHelpContents.Text = "Contents";
             this.mnuHelpContents.Click += new System.EventHandler(this.mnuHelpContents_Click);
+            // 
+            // mnuHelpIndex
+            // 
+            this.mnuHelpIndex.Name = "mnuHelpIndex";
+            this.mnuHelpIndex.Size = new System.Drawing.Size(174, 22);
+            this.mnuHelpIndex.Text = "Index";
+            this.mnuHelpIndex.Click += new System.EventHandler(this.mnuHelpIndex_Click);
             // 
             // mnuHelpSearch
             // 

@@ -2,10 +2,10 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using ZalroFenViewer;
-using AxZalroFenViewer;
 using ZalroFen.Shared;
 
 namespace ZalroFen {
+  using AxZalroFenViewer;
   /// <summary>
   /// Records, plays and renders camera tours by hooking the scene control's BeforeFrame event; the
   /// mutex serializes Stop against the frame handler.

@@ -15,6 +15,26 @@ namespace ZalroFenViewer
 		/// <summary>
 		/// Class FeatureSelectionClass
 		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(1)]
+		public virtual extern uint Count
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+				
+		/// <summary>
+		/// Class FeatureSelectionClass
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(2)]
+		public virtual extern uint this[[System.Runtime.InteropServices.InAttribute()] uint index]
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+				
+		/// <summary>
+		/// Class FeatureSelectionClass
+		/// </summary>
 		[System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void Add([System.Runtime.InteropServices.InAttribute()] uint oid);
@@ -63,6 +83,26 @@ namespace ZalroFenViewer
         /// <summary>
         /// Interface IFeatureSelection
         /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(1)]
+        uint Count
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
+
+        /// <summary>
+        /// Interface IFeatureSelection
+        /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
+        uint this[[System.Runtime.InteropServices.InAttribute()] uint index]
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
+
+        /// <summary>
+        /// Interface IFeatureSelection
+        /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Add([System.Runtime.InteropServices.InAttribute()] uint oid);
@@ -94,5 +134,15 @@ namespace ZalroFenViewer
         [System.Runtime.InteropServices.DispIdAttribute(7)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Clear();
+    }
+
+    /// <summary>
+    /// Coclass interface of FeatureSelectionClass.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.Guid("6F0E9A43-3D11-4921-90F2-E0650DBA33C0")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(FeatureSelectionClass))]
+    public interface FeatureSelection : IFeatureSelection
+    {
     }
 }

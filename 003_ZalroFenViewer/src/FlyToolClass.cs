@@ -15,6 +15,17 @@ namespace ZalroFenViewer
 		/// <summary>
 		/// The FlyTool.
 		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(1)]
+		public virtual extern string Name
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+		}
+				
+		/// <summary>
+		/// The FlyTool.
+		/// </summary>
 		[System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern int Activate([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Scene Scene);

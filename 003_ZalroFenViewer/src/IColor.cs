@@ -14,6 +14,36 @@ namespace ZalroFenViewer
 		/// <summary>
 		/// Interface IColor
 		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(1)]
+		byte R
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+				
+		/// <summary>
+		/// Interface IColor
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(2)]
+		byte G
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+				
+		/// <summary>
+		/// Interface IColor
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(3)]
+		byte B
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+				
+		/// <summary>
+		/// Interface IColor
+		/// </summary>
 		[System.Runtime.InteropServices.DispIdAttribute(6)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		void SetRGB([System.Runtime.InteropServices.InAttribute()] byte R, [System.Runtime.InteropServices.InAttribute()] byte G, [System.Runtime.InteropServices.InAttribute()] byte B);

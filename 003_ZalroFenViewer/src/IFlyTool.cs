@@ -14,6 +14,17 @@ namespace ZalroFenViewer
 		/// <summary>
 		/// The FlyTool.
 		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(1)]
+		string Name
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+		}
+				
+		/// <summary>
+		/// The FlyTool.
+		/// </summary>
 		[System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		int Activate([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Scene Scene);
@@ -87,5 +98,15 @@ namespace ZalroFenViewer
 		[System.Runtime.InteropServices.DispIdAttribute(14)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		void DoubleClick([System.Runtime.InteropServices.InAttribute()] uint button, [System.Runtime.InteropServices.InAttribute()] int X, [System.Runtime.InteropServices.InAttribute()] int Y);
+	}
+	
+	/// <summary>
+	/// Coclass interface of FlyToolClass.
+	/// </summary>
+	[System.Runtime.InteropServices.ComImportAttribute()]
+	[System.Runtime.InteropServices.GuidAttribute("5EDD5C52-FE21-43CF-93F0-51AFB6ECA58A")]
+	[System.Runtime.InteropServices.CoClassAttribute(typeof(FlyToolClass))]
+	public interface FlyTool : IFlyTool
+	{
 	}
 }

@@ -14,6 +14,27 @@ namespace ZalroFenViewer
 		/// <summary>
 		/// Interface ILayerCollection
 		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(1)]
+		uint Count
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+				
+		/// <summary>
+		/// Interface ILayerCollection
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(2)]
+		Layer this[[System.Runtime.InteropServices.InAttribute()] uint index]
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+			get;
+		}
+				
+		/// <summary>
+		/// Interface ILayerCollection
+		/// </summary>
 		[System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		void Add([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Layer value);
@@ -67,5 +88,15 @@ namespace ZalroFenViewer
 		[System.Runtime.InteropServices.DispIdAttribute(10)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		int IndexOf([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Layer pVal);
+	}
+	
+	/// <summary>
+	/// Coclass interface of LayerCollectionClass.
+	/// </summary>
+	[System.Runtime.InteropServices.ComImportAttribute()]
+	[System.Runtime.InteropServices.GuidAttribute("3160FDB4-76A9-4C12-8AE4-BC7B3C953DD6")]
+	[System.Runtime.InteropServices.CoClassAttribute(typeof(LayerCollectionClass))]
+	public interface LayerCollection : ILayerCollection
+	{
 	}
 }

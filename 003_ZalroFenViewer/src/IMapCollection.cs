@@ -14,6 +14,27 @@ namespace ZalroFenViewer
 		/// <summary>
 		/// Interface IMapCollection
 		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(1)]
+		uint Count
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+				
+		/// <summary>
+		/// Interface IMapCollection
+		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(2)]
+		Map this[[System.Runtime.InteropServices.InAttribute()] uint index]
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+			get;
+		}
+				
+		/// <summary>
+		/// Interface IMapCollection
+		/// </summary>
 		[System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		void Add([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Map value);
@@ -41,5 +62,15 @@ namespace ZalroFenViewer
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
 		Map GetByID([System.Runtime.InteropServices.InAttribute()] uint mapID);
+	}
+	
+	/// <summary>
+	/// Coclass interface of MapCollectionClass.
+	/// </summary>
+	[System.Runtime.InteropServices.ComImportAttribute()]
+	[System.Runtime.InteropServices.GuidAttribute("3BDB9FB9-72A7-4561-8F74-6AF88E4C5AC3")]
+	[System.Runtime.InteropServices.CoClassAttribute(typeof(MapCollectionClass))]
+	public interface MapCollection : IMapCollection
+	{
 	}
 }

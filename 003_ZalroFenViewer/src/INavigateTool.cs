@@ -14,6 +14,17 @@ namespace ZalroFenViewer
 		/// <summary>
 		/// Interface INavigateTool
 		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(1)]
+		string Name
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+		}
+				
+		/// <summary>
+		/// Interface INavigateTool
+		/// </summary>
 		[System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		int Activate([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Scene Scene);
@@ -87,5 +98,15 @@ namespace ZalroFenViewer
 		[System.Runtime.InteropServices.DispIdAttribute(14)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		void DoubleClick([System.Runtime.InteropServices.InAttribute()] uint button, [System.Runtime.InteropServices.InAttribute()] int X, [System.Runtime.InteropServices.InAttribute()] int Y);
+	}
+	
+	/// <summary>
+	/// Coclass interface of NavigateToolClass.
+	/// </summary>
+	[System.Runtime.InteropServices.ComImportAttribute()]
+	[System.Runtime.InteropServices.GuidAttribute("3EA897EE-B2E9-40B1-AA77-A0EA97BEBD81")]
+	[System.Runtime.InteropServices.CoClassAttribute(typeof(NavigateToolClass))]
+	public interface NavigateTool : INavigateTool
+	{
 	}
 }

@@ -14,6 +14,17 @@ namespace ZalroFenViewer
 		/// <summary>
 		/// Interface IPickTool
 		/// </summary>
+		[System.Runtime.InteropServices.DispIdAttribute(1)]
+		string Name
+		{
+			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+		}
+				
+		/// <summary>
+		/// Interface IPickTool
+		/// </summary>
 		[System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		int Activate([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] Scene Scene);
@@ -87,5 +98,15 @@ namespace ZalroFenViewer
 		[System.Runtime.InteropServices.DispIdAttribute(14)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		void DoubleClick([System.Runtime.InteropServices.InAttribute()] uint button, [System.Runtime.InteropServices.InAttribute()] int X, [System.Runtime.InteropServices.InAttribute()] int Y);
+	}
+	
+	/// <summary>
+	/// Coclass interface of PickToolClass.
+	/// </summary>
+	[System.Runtime.InteropServices.ComImportAttribute()]
+	[System.Runtime.InteropServices.GuidAttribute("BA6EBBFE-4086-4F54-8B9C-4A8AC9A353C2")]
+	[System.Runtime.InteropServices.CoClassAttribute(typeof(PickToolClass))]
+	public interface PickTool : IPickTool
+	{
 	}
 }

@@ -24,4 +24,14 @@ namespace ZalroFenViewer
         [DispId(5)]
         void Clear();
     }
+
+    /// <summary>
+    /// Coclass interface of SceneObjectCollectionClass.
+    /// </summary>
+    [ComImport]
+    [Guid("991DFB16-0991-4DE4-BCB9-BEF6D1E255F1")]
+    [CoClass(typeof(SceneObjectCollectionClass))]
+    public interface SceneObjectCollection : ISceneObjectCollection
+    {
+    }
 }

@@ -164,11 +164,11 @@ namespace ZalroFenViewer
         }
 
         /// <summary>
-        /// The component passes value by reference, but the handler takes it as out, so every
-        /// registered handler must assign it before returning. With no handler registered, value
-        /// goes back to the component exactly as it came in.
+        /// value is out, as in the interface and the handler, so every registered handler must
+        /// assign it before returning. With no handler registered, value goes back to the
+        /// component as null.
         /// </summary>
-        public void QueryFieldValue(uint layerId, uint objectId, uint fieldIndex, string fieldName, ref string value)
+        public void QueryFieldValue(uint layerId, uint objectId, uint fieldIndex, string fieldName, out string value)
         {
             if (m_QueryFieldValueDelegate != null)
             {
@@ -177,6 +177,7 @@ namespace ZalroFenViewer
                 m_QueryFieldValueDelegate(layerId, objectId, fieldIndex, fieldName, out value);
                 return;
             }
+            value = null;
         }
 
         public void ObjectsPicked(PickResultCollection results)

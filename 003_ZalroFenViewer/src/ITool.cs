@@ -13,6 +13,12 @@ namespace ZalroFenViewer
     public interface ITool
     {
         /// <summary>
+        /// The tool's name, such as "Navigate" or "Walk".
+        /// </summary>
+        [DispId(1)]
+        string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        /// <summary>
         /// Returns an int status from the native side rather than throwing.
         /// </summary>
         [DispId(3)]

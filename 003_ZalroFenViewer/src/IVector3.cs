@@ -12,6 +12,15 @@ namespace ZalroFenViewer
     [Guid("2AA15D7C-F947-4FDB-AA13-5EB3F8FB54B9")]
     public interface IVector3
     {
+        [DispId(1)]
+        float X { get; }
+
+        [DispId(2)]
+        float Y { get; }
+
+        [DispId(3)]
+        float Z { get; }
+
         [DispId(4)]
         void Set([In] float X, [In] float Y, [In] float Z);
 
@@ -38,5 +47,15 @@ namespace ZalroFenViewer
         [DispId(10)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Vector3 Subtract([In, MarshalAs(UnmanagedType.Interface)] Vector3 v);
+    }
+
+    /// <summary>
+    /// Coclass interface of Vector3Class: new Vector3() makes a Vector3Class.
+    /// </summary>
+    [ComImport]
+    [Guid("2AA15D7C-F947-4FDB-AA13-5EB3F8FB54B9")]
+    [CoClass(typeof(Vector3Class))]
+    public interface Vector3 : IVector3
+    {
     }
 }

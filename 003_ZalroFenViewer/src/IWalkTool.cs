@@ -12,6 +12,9 @@ namespace ZalroFenViewer
     [Guid("D1F91000-F16E-4A9C-907C-495097893891")]
     public interface IWalkTool : ITool
     {
+        [DispId(1)]
+        new string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
+
         /// <summary>
         /// DispIds repeat ITool's values so late-bound calls reach the same members.
         /// </summary>
@@ -47,5 +50,15 @@ namespace ZalroFenViewer
 
         [DispId(14)]
         new void DoubleClick([In] uint button, [In] int X, [In] int Y);
+    }
+
+    /// <summary>
+    /// Coclass interface of WalkToolClass.
+    /// </summary>
+    [ComImport]
+    [Guid("D1F91000-F16E-4A9C-907C-495097893891")]
+    [CoClass(typeof(WalkToolClass))]
+    public interface WalkTool : IWalkTool
+    {
     }
 }

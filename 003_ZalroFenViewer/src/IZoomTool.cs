@@ -12,6 +12,12 @@ namespace ZalroFenViewer
     public interface IZoomTool : ITool
     {
         /// <summary>
+        /// The tool's name.
+        /// </summary>
+        [DispId(1)]
+        string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        /// <summary>
         /// Method called when the tool is added to the scene. The tool must do here its initialisation
         /// (initial values must be saved... )
         /// </summary>
@@ -116,5 +122,15 @@ namespace ZalroFenViewer
         /// <param name="Y">Vertical position (in the view)of the pointer.</param>
         [DispId(14)]
         void DoubleClick([In] UInt32 button, [In] Int32 X, [In] Int32 Y);
+    }
+
+    /// <summary>
+    /// Coclass interface of ZoomToolClass.
+    /// </summary>
+    [ComImport]
+    [Guid("83D3D4A8-B836-42DC-BFB2-679D18321A4A")]
+    [CoClass(typeof(ZoomToolClass))]
+    public interface ZoomTool : IZoomTool
+    {
     }
 }

@@ -15,6 +15,90 @@ namespace ZalroFenViewer
 	public class LayerClass : ILayer, Layer
 	{
 		/// <summary>
+		/// Gets the identifier of the layer.
+		/// </summary>
+		[DispId(1)]
+		public virtual extern UInt32 ID
+		{
+			get;
+		}
+
+		/// <summary>
+		/// Gets the name of the layer.
+		/// </summary>
+		[DispId(2)]
+		public virtual extern string Name
+		{
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
+		/// <summary>
+		/// Gets the source of the layer's attributes.
+		/// </summary>
+		[DispId(3)]
+		public virtual extern string Source
+		{
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
+		/// <summary>
+		/// Gets or sets whether the layer is drawn.
+		/// </summary>
+		[DispId(4)]
+		public virtual extern bool Visible
+		{
+			get;
+			[param: In]
+			set;
+		}
+
+		/// <summary>
+		/// Gets or sets the opacity of the layer, from 0 to 1.
+		/// </summary>
+		[DispId(5)]
+		public virtual extern float Opacity
+		{
+			get;
+			[param: In]
+			set;
+		}
+
+		/// <summary>
+		/// Gets or sets the name of the field that holds hyperlinks.
+		/// </summary>
+		[DispId(6)]
+		public virtual extern string HyperlinkField
+		{
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+			[param: In, MarshalAs(UnmanagedType.BStr)]
+			set;
+		}
+
+		/// <summary>
+		/// Gets or sets whether features of the layer can be selected.
+		/// </summary>
+		[DispId(7)]
+		public virtual extern bool Selectable
+		{
+			get;
+			[param: In]
+			set;
+		}
+
+		/// <summary>
+		/// Gets the selected features of the layer.
+		/// </summary>
+		[DispId(8)]
+		public virtual extern FeatureSelection Selection
+		{
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
 		/// Reloads the feture that has the same 32-bits identifier that <paramref name="oid"/>.
 		/// </summary>
 		/// <param name="oid">32-bits identifier.</param>

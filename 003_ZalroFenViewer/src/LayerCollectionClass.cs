@@ -15,6 +15,25 @@ namespace ZalroFenViewer
 	public class LayerCollectionClass : ILayerCollection, LayerCollection
 	{
 		/// <summary>
+		/// Gets the number of items in the collection.
+		/// </summary>
+		[DispId(1)]
+		public virtual extern UInt32 Count
+		{
+			get;
+		}
+
+		/// <summary>
+		/// Gets the item at the given zero-based index.
+		/// </summary>
+		[DispId(2)]
+		public virtual extern Layer this[[In] UInt32 index]
+		{
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
 		/// Adds an instance of a layer to the collection of layers.
 		/// </summary>
 		/// <param name="value">The layer to add to the collection of layers.</param>

@@ -15,6 +15,25 @@ namespace ZalroFenViewer
 	public class MapCollectionClass : IMapCollection, MapCollection
 	{
 		/// <summary>
+		/// Gets the number of items in the collection.
+		/// </summary>
+		[DispId(1)]
+		public virtual extern UInt32 Count
+		{
+			get;
+		}
+
+		/// <summary>
+		/// Gets the item at the given zero-based index.
+		/// </summary>
+		[DispId(2)]
+		public virtual extern Map this[[In] UInt32 index]
+		{
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
 		/// Adds a map to the collection.
 		/// </summary>
 		[DispId(3)]

@@ -15,6 +15,40 @@ namespace ZalroFenViewer
     public class MovieRecorderClass : IMovieRecorder, MovieRecorder
     {
         /// <summary>
+        /// Gets or sets the file the movie is written to.
+        /// </summary>
+        [DispId(1)]
+        public virtual extern string OutputFileName
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [param: In, MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        /// <summary>
+        /// Gets or sets the width of the movie, in pixels.
+        /// </summary>
+        [DispId(2)]
+        public virtual extern UInt32 OutputWidth
+        {
+            get;
+            [param: In]
+            set;
+        }
+
+        /// <summary>
+        /// Gets or sets the height of the movie, in pixels.
+        /// </summary>
+        [DispId(3)]
+        public virtual extern UInt32 OutputHeight
+        {
+            get;
+            [param: In]
+            set;
+        }
+
+        /// <summary>
         /// Starts recording the scene.
         /// </summary>
         /// <param name="Scene">The scene to record.</param>
@@ -28,6 +62,26 @@ namespace ZalroFenViewer
         /// </summary>
         [DispId(5)]
         public virtual extern void StopRecording();
+
+        /// <summary>
+        /// Gets or sets the frame rate of the movie.
+        /// </summary>
+        [DispId(6)]
+        public virtual extern float FramesPerSecond
+        {
+            get;
+            [param: In]
+            set;
+        }
+
+        /// <summary>
+        /// Gets whether the recorder is recording.
+        /// </summary>
+        [DispId(7)]
+        public virtual extern bool Recording
+        {
+            get;
+        }
         /// <summary>
         /// Show the options changing dialog and save options
         /// </summary>

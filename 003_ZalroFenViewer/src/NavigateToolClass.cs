@@ -17,6 +17,16 @@ namespace ZalroFenViewer
     public class NavigateToolClass : INavigateTool, NavigateTool
     {
         /// <summary>
+        /// Gets the name of the tool.
+        /// </summary>
+        [DispId(1)]
+        public virtual extern string Name
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        /// <summary>
         /// Method called when the tool is added to the scene. The tool must do here its initialisation
         /// (initial values must be saved... )
         /// </summary>

@@ -27,6 +27,25 @@ namespace ZalroFenViewer
 			Double distance);
 
 		/// <summary>
+		/// Gets the number of picked objects in the collection.
+		/// </summary>
+		[DispId(2)]
+		public virtual extern Int32 Count
+		{
+			get;
+		}
+
+		/// <summary>
+		/// Gets the picked object at the given zero-based index.
+		/// </summary>
+		[DispId(3)]
+		public virtual extern sceneObject this[[In] Int32 index]
+		{
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
 		/// Gets the distance associated with the picked object at the specified index.
 		/// </summary>
 		/// <param name="index">

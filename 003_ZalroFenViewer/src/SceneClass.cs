@@ -16,6 +16,99 @@ namespace ZalroFenViewer
 	[ClassInterfaceAttribute(ClassInterfaceType.None)]
 	public class SceneClass : IScene, Scene
 	{
+		/// <summary>
+		/// Gets the name of the scene.
+		/// </summary>
+		[DispId(1)]
+		public virtual extern string Name
+		{
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
+
+		/// <summary>
+		/// Gets the identifier of the scene.
+		/// </summary>
+		[DispId(2)]
+		public virtual extern Guid SceneID
+		{
+			get;
+		}
+
+		/// <summary>
+		/// Gets the maps of the scene.
+		/// </summary>
+		[DispId(3)]
+		public virtual extern MapCollection Maps
+		{
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
+		/// Gets the position of the camera.
+		/// </summary>
+		[DispId(4)]
+		public virtual extern Vector3 CameraPosition
+		{
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
+		/// Gets the direction of the camera.
+		/// </summary>
+		[DispId(5)]
+		public virtual extern Vector3 CameraDirection
+		{
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
+		/// Gets the focus point of the camera.
+		/// </summary>
+		[DispId(6)]
+		public virtual extern Vector3 FocusPoint
+		{
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
+		/// Gets or sets the field of view of the camera, in degrees.
+		/// </summary>
+		[DispId(7)]
+		public virtual extern float CameraFOV
+		{
+			get;
+			[param: In]
+			set;
+		}
+
+		/// <summary>
+		/// Gets or sets the brightness of the scene, from 0 to 1.
+		/// </summary>
+		[DispId(8)]
+		public virtual extern float Brightness
+		{
+			get;
+			[param: In]
+			set;
+		}
+
+		/// <summary>
+		/// Gets or sets the offset of the sky box.
+		/// </summary>
+		[DispId(9)]
+		public virtual extern Vector3 SkyBoxOffset
+		{
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+			[param: In, MarshalAs(UnmanagedType.Interface)]
+			set;
+		}
+
 		//**Method definitions
 		/// <summary>
 		/// Flies from the current position to a specific one.
@@ -68,6 +161,16 @@ namespace ZalroFenViewer
 		public virtual extern void ZoomToSelection(
 			[In]
 			float flyTime);
+
+		/// <summary>
+		/// Gets the environment (fog, sky, lighting, sun) of the scene.
+		/// </summary>
+		[DispId(14)]
+		public virtual extern IEnvironment Environment
+		{
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
 
 		/// <summary>
 		/// Zooms the scene on a specific layer.

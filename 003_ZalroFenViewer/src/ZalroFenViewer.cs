@@ -26,9 +26,18 @@ namespace ZalroFenViewer
 		[DispId(3)]
 		public virtual extern void Initialize();
 
+		[DispId(4)]
+		public virtual extern Scene Scene { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+		[DispId(5)]
+		public virtual extern IToolCollection Tools { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(6)]
 		public virtual extern void ZoomFullExtent();
+
+		[DispId(7)]
+		public virtual extern ITool CurrentTool { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(8)]
@@ -37,6 +46,12 @@ namespace ZalroFenViewer
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(9)]
 		public virtual extern void ResumeRendering();
+
+		[DispId(10)]
+		public virtual extern Map ActiveMap { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+
+		[DispId(11)]
+		public virtual extern bool ShowDebugInfo { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
 
 		/// <summary>
 		/// The caller supplies elapsed time, so frames can be driven from the host's own loop.
@@ -49,13 +64,37 @@ namespace ZalroFenViewer
 		[DispId(13)]
 		public virtual extern void ForceTimeSinceLastFrame([In] float timeSinceLastFrame);
 
+		[DispId(14)]
+		public virtual extern bool ShowCompass { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+
+		[DispId(15)]
+		public virtual extern bool ShowLocationInfo { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+
+		[DispId(16)]
+		public virtual extern bool SolidGround { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+
+		[DispId(17)]
+		public virtual extern bool UseNullRenderer { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+
+		[DispId(18)]
+		public virtual extern bool Wireframe { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(19)]
 		public virtual extern void CloseScene();
 
+		[DispId(20)]
+		public virtual extern bool RenderingPaused { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(21)]
 		public virtual extern void LogMessage([In, MarshalAs(UnmanagedType.BStr)] string message);
+
+		[DispId(22)]
+		public virtual extern double FarClipDistance { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+
+		[DispId(23)]
+		public virtual extern float PriorityMultiplier { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(24)]
@@ -64,6 +103,26 @@ namespace ZalroFenViewer
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(25)]
 		public virtual extern void OpenPackage();
+
+		/// <summary>
+		/// The events of ISceneViewerControlEvents_Event; the host receives them through the
+		/// connection point of ISceneViewerControlEvents instead.
+		/// </summary>
+		public virtual extern event ISceneViewerControlEvents_ObjectMouseDownEventHandler ObjectMouseDown;
+		public virtual extern event ISceneViewerControlEvents_CameraPositionChangedEventHandler CameraPositionChanged;
+		public virtual extern event ISceneViewerControlEvents_ActiveMapChangedEventHandler ActiveMapChanged;
+		public virtual extern event ISceneViewerControlEvents_LoadStartedEventHandler LoadStarted;
+		public virtual extern event ISceneViewerControlEvents_LoadingItemEventHandler LoadingItem;
+		public virtual extern event ISceneViewerControlEvents_LoadedItemEventHandler LoadedItem;
+		public virtual extern event ISceneViewerControlEvents_LoadFinishedEventHandler LoadFinished;
+		public virtual extern event ISceneViewerControlEvents_SelectionChangedEventHandler SelectionChanged;
+		public virtual extern event ISceneViewerControlEvents_FlyToFinishedEventHandler FlyToFinished;
+		public virtual extern event ISceneViewerControlEvents_BeforeFrameEventHandler BeforeFrame;
+		public virtual extern event ISceneViewerControlEvents_AfterFrameEventHandler AfterFrame;
+		public virtual extern event ISceneViewerControlEvents_ResourceLoadFailedEventHandler ResourceLoadFailed;
+		public virtual extern event ISceneViewerControlEvents_LayerOpacityChangedEventHandler LayerOpacityChanged;
+		public virtual extern event ISceneViewerControlEvents_QueryFieldValueEventHandler QueryFieldValue;
+		public virtual extern event ISceneViewerControlEvents_ObjectsPickedEventHandler ObjectsPicked;
 	}
 
 	/// <summary>
@@ -72,6 +131,15 @@ namespace ZalroFenViewer
 	[ComImport, TypeLibType((short)2), Guid("7FAC83D2-9828-42F0-8286-96C8C535A855"), ClassInterface((short)0)]
 	public class Vector3Class : IVector3, Vector3
 	{
+		[DispId(1)]
+		public virtual extern float X { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(2)]
+		public virtual extern float Y { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(3)]
+		public virtual extern float Z { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(4)]
 		public virtual extern void Set([In] float X, [In] float Y, [In] float Z);
@@ -114,6 +182,9 @@ namespace ZalroFenViewer
 	[ComImport, TypeLibType((short)2), Guid("E0F71C32-C49A-49DC-9CDA-F086321A5324"), ClassInterface((short)0)]
 	public class WalkToolClass : IWalkTool, WalkTool
 	{
+		[DispId(1)]
+		public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
 		/// <summary>
 		/// Takes a Scene interface and returns an int status from the native side.
 		/// </summary>
@@ -171,6 +242,9 @@ namespace ZalroFenViewer
 	[ComImport, TypeLibType((short)2), ClassInterface((short)0), Guid("4D38547D-ABB2-42EC-A816-92E3827BD58C")]
 	public class ZoomToolClass : IZoomTool, ZoomTool
 	{
+		[DispId(1)]
+		public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(3)]
 		public virtual extern int Activate([In, MarshalAs(UnmanagedType.Interface)] Scene Scene);
