@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using ZalroFenViewer;
 
@@ -21,8 +22,10 @@ namespace ZalroFenViewer
         public virtual extern string OutputFileName
         {
             [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
             get;
             [param: In, MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
             set;
         }
 
@@ -32,8 +35,10 @@ namespace ZalroFenViewer
         [DispId(2)]
         public virtual extern UInt32 OutputWidth
         {
+            [MethodImpl(MethodImplOptions.InternalCall)]
             get;
             [param: In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
             set;
         }
 
@@ -43,8 +48,10 @@ namespace ZalroFenViewer
         [DispId(3)]
         public virtual extern UInt32 OutputHeight
         {
+            [MethodImpl(MethodImplOptions.InternalCall)]
             get;
             [param: In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
             set;
         }
 
@@ -53,6 +60,7 @@ namespace ZalroFenViewer
         /// </summary>
         /// <param name="Scene">The scene to record.</param>
         [DispId(4)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void StartRecording(
             [In, MarshalAs(UnmanagedType.Interface)]
             Scene Scene);
@@ -61,6 +69,7 @@ namespace ZalroFenViewer
         /// Stops the recording.
         /// </summary>
         [DispId(5)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void StopRecording();
 
         /// <summary>
@@ -69,8 +78,10 @@ namespace ZalroFenViewer
         [DispId(6)]
         public virtual extern float FramesPerSecond
         {
+            [MethodImpl(MethodImplOptions.InternalCall)]
             get;
             [param: In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
             set;
         }
 
@@ -80,6 +91,7 @@ namespace ZalroFenViewer
         [DispId(7)]
         public virtual extern bool Recording
         {
+            [MethodImpl(MethodImplOptions.InternalCall)]
             get;
         }
         /// <summary>
@@ -92,6 +104,7 @@ namespace ZalroFenViewer
         /// The identifier of the parent window is defined to be a 32-bit integer.
         /// </remarks>
         [DispId(8)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool ShowOptionsDialog(
             [In]
             UInt32 hWndParent,
@@ -103,6 +116,7 @@ namespace ZalroFenViewer
         /// </summary>
         /// <param name="optionStream">The stream where options must were saved.</param>
         [DispId(9)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void LoadOptions(
             [In, MarshalAs(UnmanagedType.Interface)]
             IStream optionStream);
