@@ -252,7 +252,7 @@ namespace ZalroFen
                     // Clears old entries before rewriting so a shrunk list leaves no stale
                     // higher-numbered slots.
                     foreach (string name in key.GetValueNames())
-                        key.DeleteSubKey(name, false);
+                        key.DeleteValue(name, false);
                     int index = 0;
                     foreach (string path in _recentFiles)
                     {

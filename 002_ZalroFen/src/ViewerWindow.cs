@@ -1302,7 +1302,7 @@ namespace ZalroFen
             lock (this.StatusProgressLabel)
             {
                 _loading = false;
-                mnuSaveScene.Enabled = true;
+                mnuSaveScene.Enabled = _sceneFile != null;
                 this.StatusProgressLabel.Visible = false;
                 this.StatusProgressBar.Visible = false;
                 // DoEvents lets the status bar repaint hidden before the modal failed-resources
