@@ -334,6 +334,7 @@ namespace ZalroFen
 			{
 				ILayer layer = (ILayer)info.SceneObject;
 				node.Text = layer.Name;
+				info.Checked = layer.Visible;
 				node.ImageIndex = layer.Visible ? _checkedImageIndex : _uncheckedImageIndex;
 				node.SelectedImageIndex = node.ImageIndex;
 			}

@@ -2074,6 +2074,7 @@ namespace ZalroFen
             ILayer layer = this.SceneViewer.Scene.Maps.FindLayerByID(e.LayerID);
             StatusProgressLabel.Text = "Reloading layer " + layer.Name;
             this.ShowProgressBar();
+            Application.DoEvents();
             if (e.OIDs.Count == 0)
             {
                 layer.ReloadAllFeatures();
