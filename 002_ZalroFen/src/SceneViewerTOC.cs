@@ -659,17 +659,17 @@ namespace ZalroFen
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			TreeViewHitTestInfo info = this.HitTest(e.Location);
-			// The base handler runs only on empty space. On a node, the selection is set here and
-			// the base is skipped, so clicking a node does not hand the mouse to the native tree.
+			// The selection is set here. The base runs on a node too: Mono's tree raises
+			// NodeMouseClick (box toggles, context menus) only for a press it has seen.
 			if (info.Node == null)
 			{
 				this.SelectedNode = null;
-				base.OnMouseDown(e);
 			}
 			else
 			{
 				this.SelectedNode = info.Node;
 			}
+			base.OnMouseDown(e);
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e)
