@@ -1494,7 +1494,15 @@ namespace ZalroFen
 
         private void mnuSaveScreenshot_Click(object sender, EventArgs e)
         {
-            SaveScreenshot(System.Drawing.Imaging.ImageFormat.Png);
+            // F12 runs this outside the message dispatch that hands errors to the program's handler.
+            try
+            {
+                SaveScreenshot(System.Drawing.Imaging.ImageFormat.Png);
+            }
+            catch (Exception ex)
+            {
+                Util.ShowError(this, ex);
+            }
         }
 
         private void mnuSceneProperties_Click(object sender, System.EventArgs e)
