@@ -205,9 +205,9 @@ namespace ZalroFen
 		/// </remarks>
 		private string GetNewBookmarkName()
 		{
-			// Without anchors this also matches names that only contain the pattern, such as "My
-			// New Bookmark (2)".
-			Regex regex = new Regex("New Bookmark \\([0-9]*\\)", RegexOptions.IgnoreCase);
+			// Anchored, so a name that only contains the pattern, such as "My New Bookmark (2)",
+			// is not read as a default name.
+			Regex regex = new Regex("^New Bookmark \\([0-9]+\\)$", RegexOptions.IgnoreCase);
 			int defaultUsedIndex = -1;
 			foreach (ListViewItem item in lstBookmarks.Items)
 			{
@@ -224,7 +224,7 @@ namespace ZalroFen
 						// The number sits between the 14 characters of "New Bookmark (" and the
 						// closing ")". For "New Bookmark (3)" (length 16) this reads Substring(14,
 						// 1) = "3", and the next name is "New Bookmark (4)".
-						int index = int.Parse(item.Text.Substring(14, item.Text.Length-16));
+						int index = int.Parse(item.Text.Substring(14, item.Text.Length-15));
 						if (index >= defaultUsedIndex) defaultUsedIndex = index + 1;
 					}
 				}
@@ -319,9 +319,9 @@ namespace ZalroFen
 				ListViewItem item = lstBookmarks.Items[e.Item];
 				if (!ValidateName(e.Label, item))
 				{
-					// Reopening the editor makes the user pick another name. The rejected text is
-					// not applied, because the event is not cancelled but the Tag name is left
-					// alone.
+					// Reopening the editor makes the user pick another name. Cancelling the event
+					// keeps the rejected text out of the list, as it is kept out of the bookmark.
+					e.CancelEdit = true;
 					item.BeginEdit();
 				}
 				else

@@ -180,7 +180,8 @@ namespace ZalroFen
             if (cboPath.Items.Count > 0)
             {
                 cboPath.Enabled = true;
-                cboPath.SelectedIndex = 0;
+                // The current tour (a new one from NewTour) stays selected; else the first.
+                cboPath.SelectedIndex = _tourManager.CurrentTour == null ? 0 : cboPath.Items.IndexOf(_tourManager.CurrentTour);
             }
             else
                 cboPath.Enabled = false;
