@@ -26,6 +26,15 @@ namespace ZalroFen.Tests
                 return new SceneFile(stream);
         }
 
+        /// <summary>A TourManager on the sample scene, its current tour the sample's tour.</summary>
+        private static TourManager SampleTour(AxSceneViewerControl control)
+        {
+            SceneFile scene = LoadSample(control);
+            TourManager tours = new TourManager(scene, control);
+            tours.CurrentTour = scene.Tours[0];
+            return tours;
+        }
+
         private static (float, float, float) Position(SceneFileBookmark frame)
         {
             return ((float)frame.CameraPosition.X, (float)frame.CameraPosition.Y, (float)frame.CameraPosition.Z);
@@ -76,14 +85,12 @@ namespace ZalroFen.Tests
             AxSceneViewerControl control = TestUtil.ShowControl(out form);
             using (form)
             {
-                SceneFile scene = LoadSample(control);
-                TourManager tours = new TourManager(scene, control);
-                tours.CurrentTour = scene.Tours[0];
+                TourManager tours = SampleTour(control);
                 // The sample's frames take 0, 2 and 2 seconds: frame 1 spans [0, 2), frame 2 [2, 4) and after.
                 foreach ((double time, int frame) in new[] { (1.0, 1), (3.0, 2), (9.0, 2) })
                 {
                     tours.SetPosition(time);
-                    Assert.Equal(Position(scene.Tours[0].Bookmarks[frame]), Camera(control));
+                    Assert.Equal(Position(tours.CurrentTour.Bookmarks[frame]), Camera(control));
                 }
             }
         }
@@ -95,9 +102,7 @@ namespace ZalroFen.Tests
             AxSceneViewerControl control = TestUtil.ShowControl(out form);
             using (form)
             {
-                SceneFile scene = LoadSample(control);
-                TourManager tours = new TourManager(scene, control);
-                tours.CurrentTour = scene.Tours[0];
+                TourManager tours = SampleTour(control);
                 string file = Path.GetTempFileName();
                 IMovieRecorder recorder = new MovieRecorderClass();
                 recorder.OutputFileName = file;
