@@ -36,13 +36,7 @@ namespace ZalroFen.Tests
                         writer.Write(xml.Replace("Source=\"trees.csv\"", "Source=\"" + treesSource + "\""));
                 }
             }
-            ViewerWindow window = new ViewerWindow();
-            window.InitialSceneFile = package;
-            AppSettings.Load();
-            AppSettings.InitFolders();
-            window.Show();
-            Assert.True(TestUtil.PumpUntil(() => !(bool)TestUtil.Get(window, "_loading")));
-            return window;
+            return TestUtil.ShowViewer(package);
         }
 
         /// <summary>A geodatabase table (a table file at a rooted path) of one tree, OID 7.</summary>

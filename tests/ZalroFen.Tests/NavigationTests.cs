@@ -16,14 +16,7 @@ namespace ZalroFen.Tests
     {
         private static ViewerWindow ShowSample()
         {
-            ViewerWindow window = new ViewerWindow();
-            window.InitialSceneFile = Path.Combine(TestUtil.Samples, "sample.xml");
-            AppSettings.Load();
-            AppSettings.InitFolders();
-            window.Show();
-            TreeView toc = (TreeView)TestUtil.Get(window, "TOC");
-            Assert.True(TestUtil.PumpUntil(() => toc.Nodes.Count == 2));
-            return window;
+            return TestUtil.ShowViewer(Path.Combine(TestUtil.Samples, "sample.xml"));
         }
 
         /// <summary>Runs the action and then puts the viewer's settings in the registry and in AppSettings back.</summary>

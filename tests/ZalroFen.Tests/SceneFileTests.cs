@@ -12,17 +12,6 @@ namespace ZalroFen.Tests
     /// </summary>
     public class SceneFileTests
     {
-        private static ViewerWindow ShowViewer(string file)
-        {
-            ViewerWindow window = new ViewerWindow();
-            window.InitialSceneFile = file;
-            AppSettings.Load();
-            AppSettings.InitFolders();
-            window.Show();
-            Assert.True(TestUtil.PumpUntil(() => SceneFileOf(window) != null && !(bool)TestUtil.Get(window, "_loading")));
-            return window;
-        }
-
         private static SceneFile SceneFileOf(ViewerWindow window)
         {
             return (SceneFile)TestUtil.Get(window, "_sceneFile");
@@ -36,7 +25,7 @@ namespace ZalroFen.Tests
         private static string ChangeSaveAndReloadCopyOf(string sample)
         {
             string file = Path.Combine(TestUtil.CopySamples(), sample);
-            using (ViewerWindow window = ShowViewer(file))
+            using (ViewerWindow window = TestUtil.ShowViewer(file))
             {
                 SceneFile sceneFile = SceneFileOf(window);
                 sceneFile.Name = "Changed Town";
@@ -108,7 +97,7 @@ namespace ZalroFen.Tests
             string dir = TestUtil.CopySamples();
             string notScene = Path.Combine(dir, "notes.txt");
             File.WriteAllText(notScene, "neither XML nor a zip");
-            using (ViewerWindow window = ShowViewer(Path.Combine(dir, "sample.xml")))
+            using (ViewerWindow window = TestUtil.ShowViewer(Path.Combine(dir, "sample.xml")))
             {
                 string missing = Path.Combine(dir, "missing.scene");
                 string errors = TestUtil.CloseMessageBoxesDuring(() => TestUtil.Call(window, "LoadScene", missing));

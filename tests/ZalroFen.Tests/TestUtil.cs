@@ -45,6 +45,21 @@ namespace ZalroFen.Tests
             return control;
         }
 
+        /// <summary>
+        /// The main window made as Program.Main makes it, with the scene file as its initial scene,
+        /// shown and done loading.
+        /// </summary>
+        public static ViewerWindow ShowViewer(string file)
+        {
+            ViewerWindow window = new ViewerWindow();
+            window.InitialSceneFile = file;
+            AppSettings.Load();
+            AppSettings.InitFolders();
+            window.Show();
+            Assert.True(PumpUntil(() => Get(window, "_sceneFile") != null && !(bool)Get(window, "_loading")));
+            return window;
+        }
+
         /// <summary>A fresh folder holding a copy of the samples.</summary>
         public static string CopySamples()
         {

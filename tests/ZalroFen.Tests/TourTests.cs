@@ -121,13 +121,8 @@ namespace ZalroFen.Tests
         /// <summary>The viewer shown with a copy of the sample scene, and its scene file.</summary>
         private static ViewerWindow ShowViewer(out SceneFile scene)
         {
-            ViewerWindow window = new ViewerWindow();
-            window.InitialSceneFile = Path.Combine(TestUtil.CopySamples(), "sample.xml");
-            AppSettings.Load();
-            window.Show();
-            SceneFile loaded = null;
-            Assert.True(TestUtil.PumpUntil(() => (loaded = (SceneFile)TestUtil.Get(window, "_sceneFile")) != null));
-            scene = loaded;
+            ViewerWindow window = TestUtil.ShowViewer(Path.Combine(TestUtil.CopySamples(), "sample.xml"));
+            scene = (SceneFile)TestUtil.Get(window, "_sceneFile");
             return window;
         }
 

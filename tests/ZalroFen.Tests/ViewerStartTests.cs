@@ -12,15 +12,10 @@ namespace ZalroFen.Tests
         [Fact]
         public void TheInitialSceneFillsTheTableOfContentsAndTheTitle()
         {
-            using (ViewerWindow window = new ViewerWindow())
+            using (ViewerWindow window = TestUtil.ShowViewer(Path.Combine(TestUtil.Samples, "sample.xml")))
             {
-                window.InitialSceneFile = Path.Combine(TestUtil.Samples, "sample.xml");
-                AppSettings.Load();
-                AppSettings.InitFolders();
-                window.Show();
-
                 TreeView toc = (TreeView)TestUtil.Get(window, "TOC");
-                Assert.True(TestUtil.PumpUntil(() => toc.Nodes.Count == 2));
+                Assert.Equal(2, toc.Nodes.Count);
                 Assert.Equal("Town", toc.Nodes[0].Text);
                 Assert.Equal(new[] { "Buildings", "Trees" }, new[] { toc.Nodes[0].Nodes[0].Text, toc.Nodes[0].Nodes[1].Text });
                 Assert.Equal("Roads", toc.Nodes[1].Nodes[0].Text);
