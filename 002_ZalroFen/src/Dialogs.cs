@@ -43,20 +43,29 @@ namespace ZalroFen
 			// The validater says why a name is refused; the input box then stays open.
 			InputBoxValidater validater = delegate(string value)
 			{
-				string message = null;
-				if (value.Length == 0)
-					message = "Please enter a name for the " + kind + ".";
-				foreach (string name in names)
-				{
-					if (String.Compare(name, value, true) == 0)
-						message = "A " + kind + " named '" + value + "' already exists, please choose a different name.";
-				}
-				if (message == null)
-					return true;
-				MessageBox.Show(Form.ActiveForm, message, title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				return false;
+				return ValidateNewName(value, title, kind, names);
 			};
 			return InputBox(owner, prompt, title, validater);
+		}
+
+		/// <summary>
+		/// Refuses an empty name and one of the names taken (case ignored), saying why in a
+		/// message box with the given title.
+		/// </summary>
+		internal static bool ValidateNewName(string value, string title, string kind, IEnumerable<string> names)
+		{
+			string message = null;
+			if (value.Trim().Length == 0)
+				message = "Please enter a name for the " + kind + ".";
+			foreach (string name in names)
+			{
+				if (String.Compare(name, value, true) == 0)
+					message = "A " + kind + " named '" + value + "' already exists, please choose a different name.";
+			}
+			if (message == null)
+				return true;
+			MessageBox.Show(Form.ActiveForm, message, title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			return false;
 		}
 
 		/// <summary>

@@ -79,18 +79,13 @@ namespace ZalroFen
 		/// </summary>
 		private bool ValidateTourName(string name, ListViewItem ignoreItem)
 		{
-			string message = null;
-			if (name.Trim().Length == 0)
-				message = "Please enter a name for the tour.";
+			List<string> names = new List<string>();
 			foreach (ListViewItem item in lstTours.Items)
 			{
-				if (item != ignoreItem && String.Compare(item.Text, name, true) == 0)
-					message = "A tour named '" + name + "' already exists, please choose a different name.";
+				if (item != ignoreItem)
+					names.Add(item.Text);
 			}
-			if (message == null)
-				return true;
-			MessageBox.Show(this, message, "Rename Tour", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-			return false;
+			return Dialogs.ValidateNewName(name, "Rename Tour", "tour", names);
 		}
 
 		private void lstTours_SelectedIndexChanged(object sender, EventArgs e)

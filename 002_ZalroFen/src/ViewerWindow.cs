@@ -1134,6 +1134,7 @@ namespace ZalroFen
             newMark.CameraDirection = new SceneFileVector(camdir.X, camdir.Y, camdir.Z);
             newMark.FocusPoint = new SceneFileVector(focpnt.X, focpnt.Y, focpnt.Z);
             _sceneFile.Bookmarks.Add(newMark);
+            _sceneFile.HasUnsavedChanges = true;
 
             ListBookmarkMenuItem(newMark);
             return newMark;
@@ -1288,7 +1289,8 @@ namespace ZalroFen
 
         /// <summary>
         /// Locks the progress label so these UI updates are not interleaved with another
-        /// LoadFinished, then re-enables Save and lists the resources that failed to load.
+        /// LoadFinished, then re-enables Save when there is a scene file (not for a model) and
+        /// lists the resources that failed to load.
         /// </summary>
         private void SceneViewer_LoadFinished(object sender, EventArgs e)
         {
@@ -1450,6 +1452,10 @@ namespace ZalroFen
                 this.TOC.SelectedLayer != null)
             {
                 TOC.SelectedLayer.Opacity = (float)(this.trkOpacity.Value) / 100;
+                if (_sceneFile != null)
+                {
+                    _sceneFile.HasUnsavedChanges = true;
+                }
             }
         }
 

@@ -1,10 +1,13 @@
 // Stand-in for ArcObjects' geodatabase table, fields and rows (ITable, IFields, IField, IRow of
 // ESRI.ArcGIS.Geodatabase): a table file in the quoted CSV form "OID","NAME",... whose first
-// column is the OID, read whole when the table is opened.
+// column is the OID, read whole by the viewer's CsvFile when the table is opened.
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
+using ZalroFen;
 
 namespace ESRI.ArcGIS.Catalog
 {
@@ -18,13 +21,12 @@ namespace ESRI.ArcGIS.Catalog
 
 		internal Table(string path)
 		{
-			string[] lines = File.ReadAllLines(path);
-			_fields = new Fields(SplitRow(lines[0]));
-			for (int i = 1; i < lines.Length && lines[i].Length > 0; i++)
-			{
-				string[] values = SplitRow(lines[i]);
-				_rows[int.Parse(values[0])] = values;
-			}
+			DataTable table;
+			using (Stream stream = File.OpenRead(path))
+				table = CsvFile.LoadCsv(stream);
+			_fields = new Fields(table.Columns.Cast<DataColumn>().Select(column => column.ColumnName).ToArray());
+			foreach (DataRow row in table.Rows)
+				_rows[int.Parse((string)row[0])] = Array.ConvertAll(row.ItemArray, value => (string)value);
 		}
 
 		/// <summary>
@@ -44,15 +46,6 @@ namespace ESRI.ArcGIS.Catalog
 			if (!_rows.TryGetValue(oid, out values))
 				throw new COMException("A row with this OID could not be found.");
 			return new Row(_fields, values);
-		}
-
-		// "a","b" gives a and b; <br> and &quot; stand for a line break and a quote.
-		private static string[] SplitRow(string line)
-		{
-			string[] values = line.Substring(1, line.Length - 2).Split(new string[] { "\",\"" }, StringSplitOptions.None);
-			for (int i = 0; i < values.Length; i++)
-				values[i] = values[i].Replace("<br>", "\n").Replace("&quot;", "\"");
-			return values;
 		}
 	}
 

@@ -50,7 +50,15 @@ namespace SceneViewerStandIn
 		internal static SceneClass FromXml(SceneViewerControlClass control, string xml)
 		{
 			XmlDocument document = new XmlDocument();
-			document.LoadXml(xml);
+			try
+			{
+				document.LoadXml(xml);
+			}
+			catch (XmlException ex)
+			{
+				// Refused as a text that is no scene is: COM interop hands the caller an error with a text.
+				throw new ArgumentException("The text is not XML: " + ex.Message, ex);
+			}
 			XmlElement root = document.DocumentElement;
 			if (root.Name != "Scene")
 				throw new ArgumentException("The XML is not a scene.");
@@ -380,6 +388,12 @@ namespace SceneViewerStandIn
 		{
 			float width = (_max.X - _min.X) / count;
 			return new Extent(new Vector3Class(_min.X + index * width, _min.Y, _min.Z), new Vector3Class(_min.X + (index + 1) * width, _max.Y, _max.Z));
+		}
+
+		/// <summary>True when the point lies within the box on the ground (x and y).</summary>
+		internal bool Holds(Vector3Class point)
+		{
+			return point.X >= _min.X && point.X <= _max.X && point.Y >= _min.Y && point.Y <= _max.Y;
 		}
 
 		/// <summary>

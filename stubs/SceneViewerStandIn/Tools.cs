@@ -221,10 +221,11 @@ namespace SceneViewerStandIn
 	}
 
 	/// <summary>
-	/// The Select tool. A click picks in the active map the first visible, selectable layer:
-	/// the ground point under the cursor (the focus point moved by the click's offset from the
-	/// window's centre, one unit a pixel) becomes its selection (oid 0), and ObjectMouseDown,
-	/// ObjectsPicked and SelectionChanged follow. With no such layer, ObjectsPicked has nothing.
+	/// The Select tool. A click picks the ground point under the cursor (the focus point moved by
+	/// the click's offset from the window's centre, one unit a pixel) in the visible, selectable
+	/// layer of the active map whose strip holds it: the point becomes its selection (oid 0), and
+	/// ObjectMouseDown, ObjectsPicked and SelectionChanged follow. With no such layer,
+	/// ObjectsPicked has nothing.
 	/// </summary>
 	[ComVisible(true), ClassInterface(ClassInterfaceType.None)]
 	public class PickToolClass : ToolBase, IPickTool, PickTool
@@ -242,15 +243,15 @@ namespace SceneViewerStandIn
 			if (scene == null)
 				return;
 			PickResultCollectionClass results = new PickResultCollectionClass();
-			LayerClass layer = map == null ? null : map.LayerList.Find(l => l.Visible && l.Selectable);
+			Size size = Control.WindowSize;
+			Vector3Class focus = scene.Focus;
+			Vector3Class point = new Vector3Class(focus.X + X - size.Width / 2, focus.Y - (Y - size.Height / 2), focus.Z);
+			LayerClass layer = map == null ? null : map.LayerList.Find(l => l.Visible && l.Selectable && l.Extent.Holds(point));
 			if (layer == null)
 			{
 				Control.Raise(s => s.ObjectsPicked(results));
 				return;
 			}
-			Size size = Control.WindowSize;
-			Vector3Class focus = scene.Focus;
-			Vector3Class point = new Vector3Class(focus.X + X - size.Width / 2, focus.Y - (Y - size.Height / 2), focus.Z);
 			SceneObjectClass picked = new SceneObjectClass(layer, 0, point);
 			results.Add(picked, ((Vector3Class)point.Subtract(scene.Position)).Length);
 			layer.PickLocation = point;

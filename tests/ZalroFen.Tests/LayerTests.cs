@@ -162,12 +162,29 @@ namespace ZalroFen.Tests
         }
 
         [Fact]
-        public void AWrapperOfAMissingAssemblyIsNullAndItsCallsThrow()
+        public void TheSelectToolSelectsTheSelectableLayerWhoseStripHoldsTheClick()
         {
-            AoInitializeWrapper initializer = new AoInitializeWrapper();
-            Assert.True(initializer.Null);
-            Assert.Throws<MissingMethodException>(() => initializer.Initialize(esriLicenseProductCode.esriLicenseProductCodeArcView));
-            Assert.Throws<MissingMethodException>(() => initializer.GetProperty("Status"));
+            using (ViewerWindow window = OpenPackage(null))
+            {
+                AxSceneViewerControl control = Control(window);
+                ILayer buildings = control.Scene.Maps.FindLayerByID(11), trees = control.Scene.Maps.FindLayerByID(12);
+                TestUtil.Call(window, "mnuToolPick_Click", window, EventArgs.Empty);
+                // The stand-in lays Buildings, Trees and Roads in thirds of x -1000..1000, one unit a
+                // pixel from the focus point at the window's centre: x 0 is in the Trees strip.
+                int x = control.ClientSize.Width / 2 - (int)control.Scene.FocusPoint.X, y = control.ClientSize.Height / 2;
+
+                trees.Selectable = false;
+                control.CurrentTool.MouseDown(1, x, y);
+                Assert.Equal(new uint[] { 0, 0 }, new[] { buildings.Selection.Count, trees.Selection.Count });
+
+                trees.Selectable = true;
+                control.CurrentTool.MouseDown(1, x, y);
+                Assert.Equal(new uint[] { 0, 1 }, new[] { buildings.Selection.Count, trees.Selection.Count });
+
+                control.CurrentTool.MouseDown(1, x - 667, y);
+                Assert.Equal(1u, buildings.Selection.Count);
+                window.Close();
+            }
         }
     }
 }

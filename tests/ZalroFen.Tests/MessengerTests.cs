@@ -53,8 +53,7 @@ namespace ZalroFen.Tests
                 Assert.Equal(new uint[] { 11, 12 }, selected.Layers.OrderBy(id => id));
                 Assert.Equal(new uint[] { 5, 4000000000 }, selected.GetSelectedFeatures(11));
                 Assert.Empty(selected.GetSelectedFeatures(12));
-                ViewConeChangedMessage cone = new ViewConeChangedMessage(received[3]);
-                Assert.Equal(new double[] { 1.5, -2.25, 3e6, 0, 0.6, -0.8, 45 }, new[] { cone.X, cone.Y, cone.Z, cone.DX, cone.DY, cone.DZ, cone.FOV });
+                Assert.Equal("ViewConeChanged: X=1.5; Y=-2.25; Z=3000000; DX=0; DY=0.6; DZ=-0.8; FOV=45", received[3].ToString());
 
                 arcMap.SendMessage(new ActiveMapChangedMessage(2));
                 arcMap.SendMessage(new LayerChangedMessage(21, false));

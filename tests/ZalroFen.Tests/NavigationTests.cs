@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using AxZalroFenViewer;
 using Microsoft.Win32;
@@ -142,12 +143,16 @@ namespace ZalroFen.Tests
         }
 
         [Fact]
-        public void AScreenshotRefusedUnder64BitMonoIsReportedNotThrown()
+        public void AScreenshotIsWrittenToTheScreenshotFolderOrItsRefusalUnder64BitMonoIsReported()
         {
             using (ViewerWindow window = ShowSample())
             {
+                string[] before = Directory.GetFiles(AppSettings.ScreenShotFolder);
                 string shown = TestUtil.CloseMessageBoxesDuring(() => TestUtil.Call(window, "mnuSaveScreenshot_Click", null, EventArgs.Empty));
-                Assert.Contains(IntPtr.Size == 4 ? "" : "32-bit Mono", shown);
+                if (IntPtr.Size == 4)
+                    Assert.NotEmpty(Directory.GetFiles(AppSettings.ScreenShotFolder).Except(before));
+                else
+                    Assert.Contains("32-bit Mono", shown);
                 window.Close();
             }
         }

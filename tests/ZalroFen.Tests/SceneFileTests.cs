@@ -1,6 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using AxZalroFenViewer;
 using Xunit;
 using ZalroFen.Shared;
@@ -8,7 +8,7 @@ using ZalroFen.Shared;
 namespace ZalroFen.Tests
 {
     /// <summary>
-    /// Scene files: the viewer's open, save and reload of an XML scene and a package, and tour timing.
+    /// Scene files: the viewer's open, save and reload of an XML scene and a package, and the question on exit.
     /// </summary>
     public class SceneFileTests
     {
@@ -75,24 +75,30 @@ namespace ZalroFen.Tests
         }
 
         [Fact]
-        public void ATourGivesItsLengthAndTheFrameWhoseSpanHoldsATime()
+        public void ASavedBookmarkOrAMoveOfTheOpacitySliderMakesExitAskToSave()
         {
-            SceneFile scene;
-            using (Stream stream = File.OpenRead(Path.Combine(TestUtil.Samples, "sample.xml")))
-                scene = new SceneFile(stream);
-            SceneFileTour tour = scene.Tours[0];
-            List<SceneFileBookmark> frames = tour.Bookmarks;
-
-            // Times 0, 2, 2: the second frame spans [0, 2), the third [2, 4).
-            Assert.Equal(4, tour.GetLength());
-            Assert.Same(frames[2], tour.GetValueAt(2));
-            Assert.Same(frames[1], tour.GetValueAt(1.5));
-            Assert.Same(frames[2], tour.GetValueAt(4));
-            Assert.Same(frames[2], tour.GetValueAt(10));
+            foreach (string change in new[] { "bookmark", "opacity" })
+            {
+                using (ViewerWindow window = TestUtil.ShowViewer(Path.Combine(TestUtil.CopySamples(), "sample.scene")))
+                {
+                    if (change == "bookmark")
+                        TestUtil.Call(window, "CreateBookmark", "Added");
+                    else
+                    {
+                        TreeView toc = (TreeView)TestUtil.Get(window, "TOC");
+                        toc.SelectedNode = toc.Nodes[0].Nodes[1];
+                        Assert.False(SceneFileOf(window).HasUnsavedChanges);
+                        ((TrackBar)TestUtil.Get(window, "trkOpacity")).Value = 40;
+                        TestUtil.Call(window, "trkOpacity_Scroll", null, EventArgs.Empty);
+                    }
+                    string asked = TestUtil.CloseMessageBoxesDuring(() => TestUtil.Call(window, "mnuExit_Click", null, EventArgs.Empty));
+                    Assert.Contains("Do you want to save the changes made to this scene?", asked);
+                }
+            }
         }
 
         [Fact]
-        public void AMissingFileAndAFileThatIsNoSceneLeaveNoSceneFileLoaded()
+        public void AMissingFileAndAFileThatIsNoSceneAreReportedAndLeaveNoSceneFileLoaded()
         {
             string dir = TestUtil.CopySamples();
             string notScene = Path.Combine(dir, "notes.txt");
@@ -107,6 +113,16 @@ namespace ZalroFen.Tests
                 errors = TestUtil.CloseMessageBoxesDuring(() => TestUtil.Call(window, "LoadScene", notScene));
                 Assert.Contains("'" + notScene + "' is not a valid scene file", errors);
                 Assert.Null(SceneFileOf(window));
+
+                string notXml = Path.Combine(dir, "notes.xml");
+                File.WriteAllText(notXml, "not xml");
+                errors = TestUtil.CloseMessageBoxesDuring(() => TestUtil.Call(window, "LoadScene", notXml));
+                Assert.Matches("^ZalroFen Error: \\S", errors);
+                Assert.Null(SceneFileOf(window));
+
+                TestUtil.Call(window, "LoadScene", Path.Combine(dir, "sample.xml"));
+                Assert.True(TestUtil.PumpUntil(() => !(bool)TestUtil.Get(window, "_loading")));
+                Assert.Equal("Sample Town", SceneFileOf(window).Name);
                 window.Close();
             }
         }

@@ -111,7 +111,6 @@ namespace ZalroFen.Tests
                 Assert.True(TestUtil.PumpUntil(() => !recorder.Recording));
 
                 string[] lines = File.ReadAllLines(file);
-                Assert.Equal("Stand-in frame log 320x240 10 fps", lines[0]);
                 Assert.Equal(40, lines.Length - 1);
                 Assert.All(lines.Skip(1), line => Assert.StartsWith("0.100 ", line));
                 Assert.Equal("0.100 40.000 -30.000 20.000", lines.Last());

@@ -341,26 +341,6 @@ namespace ZalroFen.Shared
 			SetValue("DZ", FormatNumber(dz));
 			SetValue("FOV", FormatNumber(fov));
 		}
-
-		/// <summary>Reads a received message of this kind.</summary>
-		public ViewConeChangedMessage(Message message)
-			: base(message)
-		{
-		}
-
-		/// <summary>The camera position and direction, and the field of view.</summary>
-		public double X { get { return GetNumber("X"); } }
-		public double Y { get { return GetNumber("Y"); } }
-		public double Z { get { return GetNumber("Z"); } }
-		public double DX { get { return GetNumber("DX"); } }
-		public double DY { get { return GetNumber("DY"); } }
-		public double DZ { get { return GetNumber("DZ"); } }
-		public double FOV { get { return GetNumber("FOV"); } }
-
-		private double GetNumber(string name)
-		{
-			return Double.Parse(GetValue(name), CultureInfo.InvariantCulture);
-		}
 	}
 
 	/// <summary>
