@@ -119,9 +119,9 @@ namespace ZalroFen
                     _showFog = Convert.ToBoolean(GetValue(key, "ShowFog", RegistryValueKind.DWord, 0));
                     try
                     {
-                        // An empty or malformed colour string throws inside FromHtml and resets
-                        // the fog to white.
-                        _fogColor = ColorTranslator.FromHtml((string)GetValue(key, "FogColor", RegistryValueKind.String, ""));
+                        // A malformed colour string throws inside FromHtml and resets the fog to
+                        // white; a missing one reads as white.
+                        _fogColor = ColorTranslator.FromHtml((string)GetValue(key, "FogColor", RegistryValueKind.String, "White"));
                     }
                     catch { _fogColor = Color.White; }
                     _movieControlWindowLoc.Load(key, "MovieControls");
@@ -129,6 +129,7 @@ namespace ZalroFen
                     _bookmarkWindowLoc.Load(key, "BookmarkWindow");
                     _envWindowLoc.Load(key, "EnvWindow");
                     _idWindowLoc.Load(key, "IdentifyWindow");
+                    key.Close();
                 }
             }
             catch (IOException) { }
@@ -176,6 +177,7 @@ namespace ZalroFen
                         if (!string.IsNullOrEmpty(val))
                             _recentFiles.Add(val);
                     }
+                    _key.Close();
                 }
             }
             catch (System.Security.SecurityException){}
@@ -195,10 +197,12 @@ namespace ZalroFen
                 {
                     // FileMode.Create truncates any previous blob so a shorter format does not
                     // leave old trailing bytes.
-                    FileStream stream = new FileStream(filename, FileMode.Create);
-                    if (stream.CanWrite)
-                        stream.Write(_movieSettings, 0, _movieSettings.Length);
-                    stream.Close();
+                    using (FileStream stream = new FileStream(filename, FileMode.Create))
+                    {
+                        if (stream.CanWrite)
+                            stream.Write(_movieSettings, 0, _movieSettings.Length);
+                        stream.Close();
+                    }
                 }
                 catch (Exception) { }
             }
@@ -239,6 +243,7 @@ namespace ZalroFen
                     _bookmarkWindowLoc.Save(key, "BookmarkWindow");
                     _envWindowLoc.Save(key, "EnvWindow");
                     _idWindowLoc.Save(key, "IdentifyWindow");
+                    key.Close();
                 }
             }
             catch (Exception) { }

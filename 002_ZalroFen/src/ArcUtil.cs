@@ -144,7 +144,7 @@ namespace ZalroFen
 				DataTable table = CsvFile.LoadCsv(stream);
 
 				_csvTables[layer.ID] = table;
-				package.Open();
+				package.Close();
 				return table;
 			}
 		}
@@ -257,8 +257,8 @@ namespace ZalroFen
 			{
 				DataTable table1 = GetCsvTable(ViewerWindow.Instance.Package, layer);
 				// Matches the first CSV column as text against the oid; for example, a first
-				// column "ID" and oid 42 give "ID='42'". Only the first matching row is used.
-				string query = string.Format("{0}='{1}'", table1.Columns[0].ColumnName, oid);
+				// column "ID" and oid 42 give "[ID]='42'". Only the first matching row is used.
+				string query = string.Format("[{0}]='{1}'", table1.Columns[0].ColumnName, oid);
 				DataRow[] rows = table1.Select(query);
 				if (rows.Length > 0)
 				{
@@ -314,7 +314,7 @@ namespace ZalroFen
 			else
 			{
 				DataTable table1 = GetCsvTable(ViewerWindow.Instance.Package, layer);
-				string query = string.Format("{0}='{1}'", table1.Columns[0].ColumnName, oid);
+				string query = string.Format("[{0}]='{1}'", table1.Columns[0].ColumnName, oid);
 				DataRow[] rows = table1.Select(query);
 				if (rows.Length > 0)
 					return (string) rows[0][field];

@@ -104,9 +104,9 @@ namespace ZalroFen
 			sceneFileBookmark.CameraPosition = new ZalroFen.Shared.SceneFileVector(camPos.X, camPos.Y, camPos.Z);
 			sceneFileBookmark.CameraDirection = new ZalroFen.Shared.SceneFileVector(camDir.X, camDir.Y, camDir.Z);
 			sceneFileBookmark.FocusPoint = new ZalroFen.Shared.SceneFileVector(focalPoint.X, focalPoint.Y, focalPoint.Z);
-			// HasUnsavedChanges is not set here; it is set once the user commits a name in
-			// AfterLabelEdit.
+			// The scene is changed now, even if the name edit below is cancelled.
 			_scene.Bookmarks.Add(sceneFileBookmark);
+			_scene.HasUnsavedChanges = true;
 
 			ListViewItem item = ListBookmark(sceneFileBookmark);
 

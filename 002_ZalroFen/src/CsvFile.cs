@@ -13,6 +13,9 @@ namespace ZalroFen
             StreamReader sr = new StreamReader(stream);
             DataTable dt = new DataTable();
             string line = sr.ReadLine();
+            // An empty stream gives a table with no columns.
+            if (line == null)
+                return dt;
             //First row is field names
             foreach (string fldName in SplitRow(line))
             {

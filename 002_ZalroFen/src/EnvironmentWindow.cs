@@ -107,7 +107,8 @@ namespace ZalroFen
                 trkLatitude.Value = Math.Max(trkLatitude.Minimum, Math.Min(trkLatitude.Maximum,
                     (int)environ.Latitude + 90));
 
-                trkBrightness.Value = (int)(100 * _viewer.Scene.Brightness);
+                trkBrightness.Value = Math.Max(trkBrightness.Minimum, Math.Min(trkBrightness.Maximum,
+                    (int)(100 * _viewer.Scene.Brightness)));
                 txtSkyOffsetX.Text = _viewer.Scene.SkyBoxOffset.X.ToString();
                 txtSkyOffsetY.Text = _viewer.Scene.SkyBoxOffset.Y.ToString();
                 txtSkyOffsetZ.Text = _viewer.Scene.SkyBoxOffset.Z.ToString();
@@ -116,7 +117,8 @@ namespace ZalroFen
                 // Inverse of the fog handler: density is stored as a square, so the slider
                 // position is the square root times 100000. A density of 0.0001 gives 0.01 *
                 // 100000 = 1000.
-                trkFogDistance.Value = (int)Math.Ceiling(Math.Sqrt(fogDensity)* (trkFogDistance.Maximum * 10));
+                trkFogDistance.Value = Math.Max(trkFogDistance.Minimum, Math.Min(trkFogDistance.Maximum,
+                    (int)Math.Ceiling(Math.Sqrt(fogDensity)* (trkFogDistance.Maximum * 10))));
 
                 int viewDist = (int)_viewer.FarClipDistance;
                 // The far clip distance may exceed the designer maximum of 50000; the maximum is
@@ -125,7 +127,7 @@ namespace ZalroFen
                     trkViewDistance.Maximum = viewDist;
                 trkViewDistance.Value = viewDist;
 
-                trkFOV.Value = (int)_viewer.Scene.CameraFOV;
+                trkFOV.Value = Math.Max(trkFOV.Minimum, Math.Min(trkFOV.Maximum, (int)_viewer.Scene.CameraFOV));
             }
             catch (Exception) { }
             
@@ -278,11 +280,11 @@ namespace ZalroFen
             if (!_ignoreControls)
             {
                 ZalroFenViewer.Vector3Class offset = new ZalroFenViewer.Vector3Class();
-                // All three boxes are parsed on every change, so an empty or non-numeric box makes
-                // float.Parse throw.
-                float x = float.Parse(txtSkyOffsetX.Text);
-                float y = float.Parse(txtSkyOffsetY.Text);
-                float z = float.Parse(txtSkyOffsetZ.Text);
+                // All three boxes are parsed on every change; while one is empty or not a number
+                // (such as a lone minus sign being typed) the offset is left as it is.
+                float x, y, z;
+                if (!float.TryParse(txtSkyOffsetX.Text, out x) || !float.TryParse(txtSkyOffsetY.Text, out y) || !float.TryParse(txtSkyOffsetZ.Text, out z))
+                    return;
                 offset.Set(x, y, z);
                 _viewer.Scene.SkyBoxOffset = offset;
             }
@@ -293,9 +295,9 @@ namespace ZalroFen
             if (!_ignoreControls)
             {
                 ZalroFenViewer.Vector3Class offset = new ZalroFenViewer.Vector3Class();
-                float x = float.Parse(txtSkyOffsetX.Text);
-                float y = float.Parse(txtSkyOffsetY.Text);
-                float z = float.Parse(txtSkyOffsetZ.Text);
+                float x, y, z;
+                if (!float.TryParse(txtSkyOffsetX.Text, out x) || !float.TryParse(txtSkyOffsetY.Text, out y) || !float.TryParse(txtSkyOffsetZ.Text, out z))
+                    return;
                 offset.Set(x, y, z);
                 _viewer.Scene.SkyBoxOffset = offset;
             }
@@ -306,9 +308,9 @@ namespace ZalroFen
             if (!_ignoreControls)
             {
                 ZalroFenViewer.Vector3Class offset = new ZalroFenViewer.Vector3Class();
-                float x = float.Parse(txtSkyOffsetX.Text);
-                float y = float.Parse(txtSkyOffsetY.Text);
-                float z = float.Parse(txtSkyOffsetZ.Text);
+                float x, y, z;
+                if (!float.TryParse(txtSkyOffsetX.Text, out x) || !float.TryParse(txtSkyOffsetY.Text, out y) || !float.TryParse(txtSkyOffsetZ.Text, out z))
+                    return;
                 offset.Set(x, y, z);
                 _viewer.Scene.SkyBoxOffset = offset;
             }

@@ -332,6 +332,8 @@ namespace ZalroFen
             }
             catch(Exception)
             {
+                // A record that cannot be read is reported as ShowTable reports its fields.
+                ShowError(_layer.Source);
             }
         }
         #endregion

@@ -197,9 +197,11 @@ namespace ZalroFen
 		/// </summary>
 		static public DialogResult Show(IWin32Window owner, ILayer layer)
 		{
-			LayerPropertiesWindow win = new LayerPropertiesWindow();
-			win.Layer = layer;
-			return win.ShowDialog(owner);
+			using (LayerPropertiesWindow win = new LayerPropertiesWindow())
+			{
+				win.Layer = layer;
+				return win.ShowDialog(owner);
+			}
 		}
 
 		/// <summary>
@@ -284,12 +286,24 @@ namespace ZalroFen
 			DialogResult = DialogResult.Cancel;
 		}
 
+		/// <summary>
+		/// Closing other than by OK, such as by the title-bar close button, puts the original
+		/// opacity back as Cancel does.
+		/// </summary>
+		protected override void OnClosing(CancelEventArgs e)
+		{
+			if (DialogResult != DialogResult.OK)
+				_layer.Opacity = _originalOpacity;
+			base.OnClosing(e);
+		}
+
 		private void btnOK_Click(object sender, EventArgs e)
 		{
-			// With no selection, an empty string is stored as the hyperlink field.
+			// With no selection, an empty string is stored as the hyperlink field; a disabled list
+			// (the fields could not be read) leaves it as it is.
 			if (cboLinkField.SelectedIndex >= 0)
 				_layer.HyperlinkField = (string) ComboItem.GetValue(cboLinkField);
-			else
+			else if (cboLinkField.Enabled)
 				_layer.HyperlinkField = "";
 			DialogResult = DialogResult.OK;
 		}

@@ -31,6 +31,11 @@ namespace ZalroFen
 		/// </summary>
 		private MemoryStream _stream;
 
+		/// <summary>
+		/// False for a stream the caller handed in: the caller owns it, so it is not closed here.
+		/// </summary>
+		private bool _ownsStream = true;
+
 		//constructors
 
 		/// <summary>
@@ -47,6 +52,7 @@ namespace ZalroFen
 		{
 			// The given stream is kept as is, not copied, and reads start at its current Position.
 			_stream = stream;
+			_ownsStream = false;
 		}
 		/// <summary>
 		/// Creates an stream with the bytes in the buffer.
@@ -64,8 +70,9 @@ namespace ZalroFen
 		~MemoryIStream()
 		{
 			// Closing here makes any InnerStream reference handed out earlier unusable once this
-			// object is finalized.
-			_stream.Close();
+			// object is finalized; a stream the caller handed in is left open.
+			if (_ownsStream)
+				_stream.Close();
 			_stream = null;
 		}
 

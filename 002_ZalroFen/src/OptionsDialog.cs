@@ -23,10 +23,12 @@ namespace ZalroFen
 
         public static DialogResult Show(IWin32Window owner, OptionsTab initialTab)
         {
-            OptionsDialog dlg = new OptionsDialog();
-            dlg.InitialTab = initialTab;
+            using (OptionsDialog dlg = new OptionsDialog())
+            {
+                dlg.InitialTab = initialTab;
             
-            return dlg.ShowDialog(owner);
+                return dlg.ShowDialog(owner);
+            }
         }
 
         #endregion Static Methods
@@ -100,6 +102,8 @@ namespace ZalroFen
 
                 // The trackbar runs from 0 to 5000, and a stored speed outside that throws.
                 trkFlyToSpeed.Value = AppSettings.FlyToSpeed;
+                // The designer's value 1000 raises no ValueChanged, so the label is set here.
+                trkFlyToSpeed_ValueChanged(trkFlyToSpeed, EventArgs.Empty);
             }
             finally
             {

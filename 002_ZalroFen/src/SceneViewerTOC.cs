@@ -98,6 +98,12 @@ namespace ZalroFen
 			if (disposing)
 			{
 				MapMenu.Dispose();
+				LayerMenu.Dispose();
+				_boldFont.Dispose();
+				Images.Dispose();
+				// The control outlives this tree, so its event no longer reaches it.
+				if (_sceneControl != null)
+					_sceneControl.ActiveMapChanged -= new EventHandler(Scene_ActiveMapChanged);
 			}
 
 			// Nodes drop their scene object references even when called from the finalizer path,
@@ -590,6 +596,7 @@ namespace ZalroFen
 
 					backBrush  = new System.Drawing.SolidBrush(System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Highlight));
 					g.FillRectangle(backBrush, r);
+					backBrush.Dispose();
 
 					foreBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.HighlightText));
 				}
@@ -605,6 +612,8 @@ namespace ZalroFen
 				sf.Trimming = System.Drawing.StringTrimming.EllipsisCharacter;
 
 				g.DrawString(node.Text, font, foreBrush, layoutRectangle, sf);
+				foreBrush.Dispose();
+				sf.Dispose();
 			}
 			else
 			{

@@ -134,6 +134,9 @@ namespace ZalroFen
 		{
 			base.OnLoad(e);
 
+			// Checking the items as they are listed is no user's check: Ctrl held from a shortcut
+			// must not spread one layer's state to the others.
+			_ignoreControls = true;
 			foreach (ILayer layer in Util.GetLayers(_map))
 			{
 				ListViewItem item = lstLayers.Items.Add(layer.Name);
@@ -145,6 +148,7 @@ namespace ZalroFen
 				// The layer is kept in Tag so OK can write the checked state back to it.
 				item.Tag = layer;
 			}
+			_ignoreControls = false;
 		}
 
 		/// <summary>

@@ -80,13 +80,13 @@ namespace ZalroFen
         {
             get { return label.Text; }
             // The label is widened to the measured text width rounded up plus a 10 pixel margin,
-            // so a 41.2 pixel string gives a width of 52. The Graphics object from CreateGraphics
-            // is never disposed.
+            // so a 41.2 pixel string gives a width of 52.
             set
             {
                 // Measure the size of the text to set the label width dynamically.
                 Graphics G = label.CreateGraphics();
                 SizeF size = G.MeasureString(value, label.Font);
+                G.Dispose();
                 label.Width = (int)Math.Ceiling(size.Width) + 10;
                 label.Text = value;
             }

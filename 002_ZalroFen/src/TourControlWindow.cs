@@ -108,7 +108,7 @@ namespace ZalroFen
 					btnPlay.Enabled = false;
 					btnRecord.Enabled = false;
 					btnNew.Enabled = false;
-					btnRecord.Enabled = false;
+					btnRecordMovie.Enabled = false;
 					btnPrevFrame.Enabled = false;
 					btnNextFrame.Enabled = false;
 
@@ -121,7 +121,7 @@ namespace ZalroFen
 					btnRecord.Enabled = false;
 					btnNew.Enabled = false;
 
-					btnRecord.Enabled = false;
+					btnRecordMovie.Enabled = false;
 					btnPrevFrame.Enabled = false;
 					btnNextFrame.Enabled = false;
 					trkTime.Enabled = false;
@@ -132,7 +132,7 @@ namespace ZalroFen
 					btnRecord.Enabled = false;
 					btnNew.Enabled = false;
 
-					btnRecord.Enabled = false;
+					btnRecordMovie.Enabled = false;
 					btnPrevFrame.Enabled = false;
 					btnNextFrame.Enabled = false;
 					trkTime.Enabled = false;

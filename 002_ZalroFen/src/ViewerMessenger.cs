@@ -21,6 +21,9 @@ namespace ZalroFen
 			_searchMessengers = new List<ZalroFenMessenger>();
 			_messages = new Queue<Message>();
 			_thread = new Thread(new ThreadStart(MessengerThread));
+			// A background thread, so a messenger that is never disposed does not keep the process
+			// alive.
+			_thread.IsBackground = true;
 			_thread.Start();
 		}
 
@@ -53,7 +56,10 @@ namespace ZalroFen
 
 		public void SendMessage(Message m)
 		{
-			_messages.Enqueue(m);
+			lock (_messages)
+			{
+				_messages.Enqueue(m);
+			}
 		}
 
 		public void BeginSearch(Guid sceneId)
@@ -109,13 +115,14 @@ namespace ZalroFen
 
 		/// <summary>
 		/// Background loop: a pending search request takes priority over sending, and the loop
-		/// sleeps 10 ms when idle.
+		/// sleeps 10 ms when idle. An error drops the connection and the loop goes on, so later
+		/// searches and messages are still handled.
 		/// </summary>
 		private void MessengerThread()
 		{
-			try
+			while (true)
 			{
-				while (true)
+				try
 				{
 					if (_beginSearch)
 					{
@@ -165,14 +172,14 @@ namespace ZalroFen
 					else
 						Thread.Sleep(10);
 				}
-			}
-			catch (Exception) 
-			{
-				CancelSearch();
-				if (_messenger != null)
+				catch (Exception) 
 				{
-					_messenger.Dispose();
-					_messenger = null;
+					CancelSearch();
+					if (_messenger != null)
+					{
+						_messenger.Dispose();
+						_messenger = null;
+					}
 				}
 			}
 		}

@@ -154,12 +154,12 @@ namespace ZalroFen
         }
 
         /// <summary>
-        /// Computes the position from the two sizes only, without adding this window's Location.
+        /// Places the window centred over this one, in screen coordinates.
         /// </summary>
         public void CenterWindow(Form window)
         {
-            Int32 x = (this.Width - window.Width) / 2;
-            Int32 y = (this.Height - window.Height) / 2;
+            Int32 x = this.Left + (this.Width - window.Width) / 2;
+            Int32 y = this.Top + (this.Height - window.Height) / 2;
 
             window.Location = new Point(x, y);
         }
@@ -630,12 +630,24 @@ namespace ZalroFen
                         ScenePackage outputPackage = new ScenePackage(tmpFilename);
                         outputPackage.Create();
 
-                        // Add scene.xml
-                        Stream xmlFile = outputPackage.AddNewFile("scene.xml");
-                        _sceneFile.Save(xmlFile);
+                        try
+                        {
+                            // Add scene.xml
+                            Stream xmlFile = outputPackage.AddNewFile("scene.xml");
+                            _sceneFile.Save(xmlFile);
 
-                        // Copy over all the remaining files from the opened package.
-                        _package.CopyAllFiles(outputPackage);
+                            // Copy over all the remaining files from the opened package.
+                            _package.CopyAllFiles(outputPackage);
+                        }
+                        catch
+                        {
+                            // Neither package stays open and the unfinished output is removed;
+                            // the error is reported below.
+                            _package.Close();
+                            outputPackage.Close();
+                            File.Delete(tmpFilename);
+                            throw;
+                        }
 
                         // Both packages must be closed before the file swap: the output package so
                         // that its contents are flushed to disk, and the source so that its file
@@ -666,9 +678,11 @@ namespace ZalroFen
                     else
                     {
                         // Save as XML
-                        Stream output = new FileStream(_filename, FileMode.Create);
-                        _sceneFile.Save(output);
-                        output.Close();
+                        using (Stream output = new FileStream(_filename, FileMode.Create))
+                        {
+                            _sceneFile.Save(output);
+                            output.Close();
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -1374,9 +1388,10 @@ namespace ZalroFen
             if (layer != null)
             {
                 // The scene file is looked up by the same map and layer IDs as the control. A
-                // layer without a scene file entry only has its on-screen opacity changed.
-                SceneFileMap sMap = _sceneFile.Maps.GetByID(e.mapID);
-                SceneFileLayer sLayer = sMap.Layers.GetByID(e.layerID);
+                // layer without a scene file entry (or a model, which has no scene file) only has
+                // its on-screen opacity changed.
+                SceneFileMap sMap = _sceneFile != null ? _sceneFile.Maps.GetByID(e.mapID) : null;
+                SceneFileLayer sLayer = sMap != null ? sMap.Layers.GetByID(e.layerID) : null;
                 if (sLayer != null)
                 {
                     sLayer.Opacity = layer.Opacity;
@@ -1919,6 +1934,9 @@ namespace ZalroFen
                 sfids = message.GetSelectedFeatures(id);
 
                 layer = this.SceneViewer.Scene.Maps.FindLayerByID(id);
+                // A layer this scene does not hold is passed over.
+                if (layer == null)
+                    continue;
 
                 selection = layer.Selection;
                 // BeginUpdate and EndUpdate group the clear and the adds into one change, so the
@@ -2086,6 +2104,8 @@ namespace ZalroFen
             }
 
             ILayer layer = this.SceneViewer.Scene.Maps.FindLayerByID(e.LayerID);
+            if (layer == null)
+                return;
             StatusProgressLabel.Text = "Reloading layer " + layer.Name;
             this.ShowProgressBar();
             Application.DoEvents();
@@ -2186,9 +2206,10 @@ namespace ZalroFen
             }
 
             // The base handlers run before the COM teardown so that subscribers to Closing can
-            // still cancel while everything is alive. Teardown then continues even if one of them
-            // set Cancel.
+            // still cancel while everything is alive. A cancel keeps the form open as it is.
             base.OnClosing(e);
+            if (e.Cancel)
+                return;
 
             // Dispose of COM stuff
             ArcUtil.Dispose();

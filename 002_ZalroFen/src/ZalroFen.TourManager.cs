@@ -109,6 +109,7 @@ namespace ZalroFen {
       this.EnsureActiveTour();
       // Recording replaces the whole tour, not appends to it.
       _tour.Bookmarks.Clear();
+      _tourLength = 0;
       _status = PlayStatus.Recording;
       this.OnStatusChanged(EventArgs.Empty);
       // Starting at the threshold lets the next frame over it capture a bookmark immediately.
@@ -200,7 +201,11 @@ namespace ZalroFen {
     #endregion
     
     #region Methods for handling frames being generated
+    /// <summary>
+    /// Subscribes once only, so a second Play does not double the playback speed.
+    /// </summary>
     private void StartListening() {
+      this.StopListening();
       _sceneControl.BeforeFrame += new ISceneViewerControlEvents_BeforeFrameEventHandler(SceneControl_BeforeFrame);
     }
 
@@ -362,6 +367,8 @@ namespace ZalroFen {
 
     public void Dispose() {
       this.Stop();
+      // The recorder is stopped now: the StopRecording that Stop queued finds it gone.
+      this.StopRecording();
       _sceneControl = null;
       _sceneFile = null;
       _movieRecorder = null;

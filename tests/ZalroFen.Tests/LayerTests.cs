@@ -91,9 +91,13 @@ namespace ZalroFen.Tests
         [Fact]
         public void AFeatureOfAGeodatabaseTableShowsItsAttributesThroughArcObjects()
         {
-            using (ViewerWindow window = OpenPackage(WriteTable()))
+            string table = WriteTable();
+            using (ViewerWindow window = OpenPackage(table))
             {
                 Assert.Equal(new[] { "OID=7", "SPECIES=Elm" }, ShownAttributes(window, 12, 7));
+                int found;
+                new IGxCatalogWrapper().GetObjectFromFullName(table, out found);
+                Assert.Equal(1, found);
                 window.Close();
             }
         }
@@ -139,6 +143,45 @@ namespace ZalroFen.Tests
                     Console.SetError(stderr);
                 }
                 Assert.Contains("Hyperlink: http://localhost/station.html", log.ToString());
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void ClosingLayerPropertiesOtherThanByOKPutsTheOpacityBack()
+        {
+            using (ViewerWindow window = OpenPackage(null))
+            {
+                ILayer trees = Control(window).Scene.Maps.FindLayerByID(12);
+                float before = trees.Opacity;
+                LayerPropertiesWindow properties = new LayerPropertiesWindow();
+                properties.Layer = trees;
+                properties.Show(window);
+                ((TrackBar)TestUtil.Get(properties, "trkTransparency")).Value = 10;
+                TestUtil.Call(properties, "trkTransparency_Scroll", null, EventArgs.Empty);
+                Assert.Equal(0.1f, trees.Opacity);
+                // As the title bar's close button closes it.
+                properties.Close();
+                Assert.Equal(before, trees.Opacity);
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void TheOpacitySliderFollowsTheSelectedLayerOfAModel()
+        {
+            string model = Path.Combine(TestUtil.CopySamples(), "house.3ds");
+            File.WriteAllText(model, "");
+            ViewerWindow window = new ViewerWindow();
+            window.InitialSceneFile = model;
+            using (window)
+            {
+                window.Show();
+                Application.DoEvents();
+                TreeView toc = (TreeView)TestUtil.Get(window, "TOC");
+                toc.SelectedNode = toc.Nodes[0].Nodes[0];
+                Control(window).Scene.Maps[0].Layers[0].Opacity = 0.3f;
+                Assert.Equal(30, ((TrackBar)TestUtil.Get(window, "trkOpacity")).Value);
                 window.Close();
             }
         }

@@ -31,14 +31,18 @@ namespace ZalroFen.Tests
                 values[name] = key.GetValue(name);
                 kinds[name] = key.GetValueKind(name);
             }
+            // Mono shares one handle among a key's instances: AppSettings closing its own ends this one.
+            key.Close();
             try
             {
                 action();
             }
             finally
             {
+                key = Registry.CurrentUser.CreateSubKey(AppSettings.VIEWER_REG_KEY);
                 foreach (string name in values.Keys)
                     key.SetValue(name, values[name], kinds[name]);
+                key.Close();
                 AppSettings.Load();
             }
         }
@@ -107,6 +111,9 @@ namespace ZalroFen.Tests
                     Assert.Equal("12:30", label.Text);
                     tod.Value = 240;
                     Assert.Equal("0:00", label.Text);
+
+                    // A sky offset being typed: a lone minus sign leaves the offset as it is.
+                    ((TextBox)TestUtil.Get(env, "txtSkyOffsetX")).Text = "-";
                     window.Close();
                 }
             });
@@ -140,6 +147,15 @@ namespace ZalroFen.Tests
                 Assert.Equal(24, AppSettings.MovieFrameRate);
                 Assert.Equal("bmp", AppSettings.ScreenShotFormat);
             });
+
+            // A movie format stream handed to a MemoryIStream stays the caller's after the wrapper is collected.
+            MemoryStream format = new MemoryStream();
+            System.Threading.Thread wrapping = new System.Threading.Thread(() => new MemoryIStream(format));
+            wrapping.Start();
+            wrapping.Join();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.True(format.CanWrite);
         }
 
         [Fact]

@@ -98,6 +98,21 @@ namespace ZalroFen.Tests
         }
 
         [Fact]
+        public void AClosingHandlerThatCancelsLeavesTheViewerAsItWas()
+        {
+            using (ViewerWindow window = TestUtil.ShowViewer(Path.Combine(TestUtil.Samples, "sample.xml")))
+            {
+                System.ComponentModel.CancelEventHandler cancel = (s, e) => e.Cancel = true;
+                window.Closing += cancel;
+                window.Close();
+                Assert.True(window.Visible);
+                Assert.NotNull(TestUtil.Get(window, "SceneViewer"));
+                window.Closing -= cancel;
+                window.Close();
+            }
+        }
+
+        [Fact]
         public void AMissingFileAndAFileThatIsNoSceneAreReportedAndLeaveNoSceneFileLoaded()
         {
             string dir = TestUtil.CopySamples();

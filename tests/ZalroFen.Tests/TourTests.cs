@@ -114,6 +114,33 @@ namespace ZalroFen.Tests
                 Assert.Equal(40, lines.Length - 1);
                 Assert.All(lines.Skip(1), line => Assert.StartsWith("0.100 ", line));
                 Assert.Equal("0.100 40.000 -30.000 20.000", lines.Last());
+
+                // Disposed mid-movie, the manager stops the recorder.
+                recorder = new MovieRecorderClass();
+                recorder.OutputFileName = file;
+                recorder.FramesPerSecond = 10;
+                tours.RecordMovie(recorder);
+                tours.Dispose();
+                TestUtil.PumpUntil(() => !recorder.Recording, 1000);
+                Assert.False(recorder.Recording);
+            }
+        }
+
+        [Fact]
+        public void PlayingTwiceDoesNotDoubleThePlaybackSpeed()
+        {
+            Form form;
+            AxSceneViewerControl control = TestUtil.ShowControl(out form);
+            using (form)
+            {
+                double elapsed = 0;
+                control.BeforeFrame += (s, e) => elapsed += e.timeSinceLastFrame;
+                TourManager tours = SampleTour(control);
+                tours.Play();
+                tours.Play();
+                Assert.True(TestUtil.PumpUntil(() => elapsed > 0.5));
+                Assert.Equal(elapsed, tours.PlayedTime, 3);
+                tours.Stop();
             }
         }
 
@@ -141,6 +168,12 @@ namespace ZalroFen.Tests
                 Assert.Same(tour, tours.CurrentTour);
                 Assert.Same(tour, ((ComboBox)TestUtil.Get(controls, "cboPath")).SelectedItem);
 
+                Button recordMovie = (Button)TestUtil.Get(controls, "btnRecordMovie");
+                Assert.True(recordMovie.Enabled);
+                tours.Play();
+                Assert.False(recordMovie.Enabled);
+                tours.Stop();
+
                 TourControlWindow.CloseInstance();
                 scene.HasUnsavedChanges = false;
                 window.Close();
@@ -158,6 +191,8 @@ namespace ZalroFen.Tests
                 BookmarksWindow bookmarks = BookmarksWindow.Instance;
                 for (int i = 0; i < 3; i++)
                     TestUtil.Call(bookmarks, "CreateNew");
+                // Before any name is committed (Escape keeps the default name).
+                Assert.True(scene.HasUnsavedChanges);
 
                 ListView list = (ListView)TestUtil.Get(bookmarks, "lstBookmarks");
                 Assert.Equal(new[] { "My New Bookmark (7)", "New Bookmark", "New Bookmark (1)", "New Bookmark (2)", "Town Hall" },

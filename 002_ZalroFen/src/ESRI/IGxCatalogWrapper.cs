@@ -18,10 +18,11 @@ namespace ZalroFen.ESRI
         /// <returns></returns>
         public IGxObjectWrapper GetObjectFromFullName(string fullname, out int numFound)
         {
-            // numFound is always 0 when the method returns, because the call receives a copy of
-            // the value and the result is never read back.
+            // The count comes back in the argument array, as by-ref arguments do.
             numFound = 0;
-			object enumObject = this.ExecuteMethod("GetObjectFromFullName", fullname, numFound);
+            object[] args = new object[] { fullname, numFound };
+			object enumObject = this.ExecuteMethod("GetObjectFromFullName", args);
+            numFound = (int)args[1];
 
             object result = null;
             // The returned enumeration is wrapped so that its Next method can be called.
