@@ -172,10 +172,9 @@ namespace ZalroFen.Tests
         {
             string model = Path.Combine(TestUtil.CopySamples(), "house.3ds");
             File.WriteAllText(model, "");
-            ViewerWindow window = new ViewerWindow();
-            window.InitialSceneFile = model;
-            using (window)
+            using (ViewerWindow window = new ViewerWindow())
             {
+                window.InitialSceneFile = model;
                 window.Show();
                 Application.DoEvents();
                 TreeView toc = (TreeView)TestUtil.Get(window, "TOC");
