@@ -6,7 +6,7 @@ namespace ZalroFenViewer
 	/// Class ColorClass: a creatable RGB color, as the environment's FogColor takes it.
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("7249E7DD-00C6-4BF0-8380-B2C3213DBBB9")]
 	public class ColorClass : IColor

@@ -6,7 +6,7 @@ namespace ZalroFenViewer
 	/// Class FeatureSelectionClass
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("B805E490-E060-40A7-B8F9-7A05D0F2AC26")]
 	public class FeatureSelectionClass : IFeatureSelection, FeatureSelection
@@ -75,7 +75,7 @@ namespace ZalroFenViewer
     /// Interface IFeatureSelection
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible)]
     [System.Runtime.InteropServices.Guid("6F0E9A43-3D11-4921-90F2-E0650DBA33C0")]
     public interface IFeatureSelection
     {

@@ -6,7 +6,7 @@ namespace ZalroFenViewer
 	/// The FlyTool.
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(2)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.GuidAttribute("6FBE0B31-63DC-422E-A825-1416232313EB")]
 	public class FlyToolClass : IFlyTool, FlyTool

@@ -6,7 +6,7 @@ namespace ZalroFenViewer
 	/// Interface IColor
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible)]
 	[System.Runtime.InteropServices.Guid("626A58B4-E80F-48AC-8099-E08E36189E64")]
 	public interface IColor
 	{

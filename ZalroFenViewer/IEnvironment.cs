@@ -8,7 +8,7 @@ namespace ZalroFenViewer
     /// </summary>
     [ComImport]
     [Guid("043F5501-2B0F-4AD2-9A90-B5F22C888086")]
-    [TypeLibType(0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     public interface IEnvironment
     {
         [DispId(1)]

@@ -6,7 +6,7 @@ namespace ZalroFenViewer
 	/// Interface IExtent
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible)]
 	[System.Runtime.InteropServices.Guid("B7BC1E86-7103-464D-A90C-718331565B27")]
 	public interface IExtent
 	{

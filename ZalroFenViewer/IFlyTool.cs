@@ -6,7 +6,7 @@ namespace ZalroFenViewer
 	/// The FlyTool.
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible)]
 	[System.Runtime.InteropServices.GuidAttribute("5EDD5C52-FE21-43CF-93F0-51AFB6ECA58A")]
 	public interface IFlyTool : ITool
 	{

@@ -6,7 +6,7 @@ namespace ZalroFenViewer
 	/// Interface ILayer
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible)]
 	[System.Runtime.InteropServices.GuidAttribute("062452CA-B3AD-4A71-9996-291EE52DEF35")]
 	public interface ILayer
 	{

@@ -6,7 +6,7 @@ namespace ZalroFenViewer
 	/// Interface ILayerCollection
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible)]
 	[System.Runtime.InteropServices.GuidAttribute("3160FDB4-76A9-4C12-8AE4-BC7B3C953DD6")]
 	public interface ILayerCollection
 	{

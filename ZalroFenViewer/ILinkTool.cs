@@ -6,7 +6,7 @@ namespace ZalroFenViewer
 	/// Interface ILinkTool
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible)]
 	[System.Runtime.InteropServices.GuidAttribute("3579ECDE-0770-4C8C-A1DB-BBF11B56CAF2")]
 	public interface ILinkTool : ITool
 	{

@@ -8,7 +8,7 @@ namespace ZalroFenViewer
     /// </summary>
     [ComImport]
     [Guid("3ED5BCE6-026B-4B9C-AF80-0E23C4FDA09F")]
-    [TypeLibType(0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     public interface IMap
     {
         [DispId(1)]

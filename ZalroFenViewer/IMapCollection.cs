@@ -6,7 +6,7 @@ namespace ZalroFenViewer
 	/// Interface IMapCollection
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
-	[System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(4288)))]
+	[System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible)]
 	[System.Runtime.InteropServices.GuidAttribute("3BDB9FB9-72A7-4561-8F74-6AF88E4C5AC3")]
 	public interface IMapCollection
 	{

@@ -9,7 +9,7 @@ namespace ZalroFenViewer
     /// </summary>
     [ComImport]
     [Guid("FDD4AA29-E10D-4482-9914-234CADCCB761")]
-    [TypeLibType(0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     public interface IScene
     {
         [DispId(1)]

@@ -8,7 +8,7 @@ namespace ZalroFenViewer
     /// </summary>
     [ComImport]
     [Guid("9CFE8629-EC45-4FE0-984E-76ACC9B18FCF")]
-    [TypeLibType(0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     public interface ISceneObject
     {
         [DispId(1)]

@@ -4,11 +4,11 @@ namespace ZalroFenViewer
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// TypeLibType 4288 equals 0x10c0, the same flags used on the other interfaces here.
+    /// The same type-library flags as the other interfaces here.
     /// </summary>
     [ComImport]
     [Guid("991DFB16-0991-4DE4-BCB9-BEF6D1E255F1")]
-    [TypeLibType(4288)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     public interface ISceneObjectCollection
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace ZalroFenViewer
     /// </summary>
     [ComImport]
     [Guid("E46E00E5-D201-4E20-AD21-BFE8BCC65E50")]
-    [TypeLibType(0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     public interface ISceneViewerControl
     {
         /// <summary>

@@ -4,11 +4,11 @@ namespace ZalroFenViewer
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// The vtable order of members here must match the native interface, because TypeLibType 0x10c0
+    /// The vtable order of members here must match the native interface, because TypeLibTypeFlags.FDual
     /// marks it dual rather than dispatch-only.
     /// </summary>
     [ComImport]
-    [TypeLibType(0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     [Guid("F8A0AFF5-FD3D-42ED-87C7-CA5F81D905ED")]
     public interface ITool
     {

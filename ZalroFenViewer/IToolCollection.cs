@@ -8,7 +8,7 @@ namespace ZalroFenViewer
     /// </summary>
     [ComImport]
     [Guid("25CCB6C0-F896-4A6C-AE3F-41AFC7FA3BAB")]
-    [TypeLibType(0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     public interface IToolCollection
     {
         [DispId(1)]

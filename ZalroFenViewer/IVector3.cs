@@ -8,7 +8,7 @@ namespace ZalroFenViewer
     /// rather than through a value type.
     /// </summary>
     [ComImport]
-    [TypeLibType(0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     [Guid("2AA15D7C-F947-4FDB-AA13-5EB3F8FB54B9")]
     public interface IVector3
     {

@@ -8,7 +8,7 @@ namespace ZalroFenViewer
     /// slots; removing or reordering them shifts the vtable.
     /// </summary>
     [ComImport]
-    [TypeLibType(0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     [Guid("D1F91000-F16E-4A9C-907C-495097893891")]
     public interface IWalkTool : ITool
     {

@@ -8,7 +8,7 @@ namespace ZalroFenViewer
 	/// the native object and DispId values must match the type library. Events arrive through
 	/// ISceneViewerControlEvents_Event, named by ComSourceInterfaces.
 	/// </summary>
-	[ComImport, Guid("747BC773-BBAF-483D-B6D1-8770B322265F"), TypeLibType((short)0x22), ClassInterface((short)0x0), ComSourceInterfaces("ZalroFenViewer.ISceneViewerControlEvents\0\0")]
+	[ComImport, Guid("747BC773-BBAF-483D-B6D1-8770B322265F"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("ZalroFenViewer.ISceneViewerControlEvents\0\0")]
 	public class SceneViewerControlClass : ISceneViewerControl, SceneViewerControl, ISceneViewerControlEvents_Event
 	{
 		/// <summary>
@@ -128,7 +128,7 @@ namespace ZalroFenViewer
 	/// <summary>
 	/// Coclass wrapper for a native vector; arithmetic runs in the native object.
 	/// </summary>
-	[ComImport, TypeLibType((short)2), Guid("7FAC83D2-9828-42F0-8286-96C8C535A855"), ClassInterface((short)0)]
+	[ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("7FAC83D2-9828-42F0-8286-96C8C535A855"), ClassInterface(ClassInterfaceType.None)]
 	public class Vector3Class : IVector3, Vector3
 	{
 		[DispId(1)]
@@ -179,7 +179,7 @@ namespace ZalroFenViewer
 	/// Navigation tool fed raw input by the host; ZoomToolClass exposes the same DispId layout, so
 	/// both can be driven alike.
 	/// </summary>
-	[ComImport, TypeLibType((short)2), Guid("E0F71C32-C49A-49DC-9CDA-F086321A5324"), ClassInterface((short)0)]
+	[ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("E0F71C32-C49A-49DC-9CDA-F086321A5324"), ClassInterface(ClassInterfaceType.None)]
 	public class WalkToolClass : IWalkTool, WalkTool
 	{
 		[DispId(1)]
@@ -239,7 +239,7 @@ namespace ZalroFenViewer
 		public virtual extern void DoubleClick([In] uint button, [In] int X, [In] int Y);
 	}
 
-	[ComImport, TypeLibType((short)2), ClassInterface((short)0), Guid("4D38547D-ABB2-42EC-A816-92E3827BD58C")]
+	[ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), Guid("4D38547D-ABB2-42EC-A816-92E3827BD58C")]
 	public class ZoomToolClass : IZoomTool, ZoomTool
 	{
 		[DispId(1)]
