@@ -51,7 +51,7 @@ namespace ZalroFenViewer
         [DispId(10)]
         void FlyTo([In, MarshalAs(UnmanagedType.Interface)] Vector3 position, [In, MarshalAs(UnmanagedType.Interface)] Vector3 direction, [In, MarshalAs(UnmanagedType.Interface)] Vector3 FocusPoint, [In] float speed);
 
-        [DispId(0xb)]
+        [DispId(11)]
         void ClearSelection();
 
         /// <summary>

@@ -80,9 +80,9 @@ namespace ZalroFenViewer
         bool Wireframe { get; [param: In] set; }
 
         /// <summary>
-        /// 0x13 is 19 in decimal; hex and decimal DispIds are mixed but only the value matters.
+        /// Drops the scene on show.
         /// </summary>
-        [DispId(0x13)]
+        [DispId(19)]
         void CloseScene();
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace ZalroFenViewer
         [DispId(20)]
         bool RenderingPaused { get; }
 
-        [DispId(0x15)]
+        [DispId(21)]
         void LogMessage([In, MarshalAs(UnmanagedType.BStr)] string message);
 
         [DispId(22)]
@@ -100,10 +100,10 @@ namespace ZalroFenViewer
         [DispId(23)]
         float PriorityMultiplier { get; [param: In] set; }
 
-        [DispId(0x18)]
+        [DispId(24)]
         void ClosePackage();
 
-        [DispId(0x19)]
+        [DispId(25)]
         void OpenPackage();
     }
 
