@@ -41,11 +41,11 @@ namespace ZalroFenViewer
             }
         }
 
-        public void CameraPositionChanged(Vector3 position, Vector3 target)
+        public void CameraPositionChanged(Vector3 position, Vector3 direction)
         {
             if (m_CameraPositionChangedDelegate != null)
             {
-                m_CameraPositionChangedDelegate(position, target);
+                m_CameraPositionChangedDelegate(position, direction);
                 return;
             }
         }
@@ -152,13 +152,13 @@ namespace ZalroFenViewer
         }
 
         /// <summary>
-        /// layerId and opacity arrive unsigned and unchanged, with no range check here.
+        /// mapID and layerID arrive unsigned and unchanged, with no range check here.
         /// </summary>
-        public void LayerOpacityChanged(uint layerId, uint opacity)
+        public void LayerOpacityChanged(uint mapID, uint layerID)
         {
             if (m_LayerOpacityChangedDelegate != null)
             {
-                m_LayerOpacityChangedDelegate(layerId, opacity);
+                m_LayerOpacityChangedDelegate(mapID, layerID);
                 return;
             }
         }
@@ -168,13 +168,13 @@ namespace ZalroFenViewer
         /// assign it before returning. With no handler registered, value goes back to the
         /// component as null.
         /// </summary>
-        public void QueryFieldValue(uint layerId, uint objectId, uint fieldIndex, string fieldName, out string value)
+        public void QueryFieldValue(uint mapID, uint layerID, uint oid, string field, out string value)
         {
             if (m_QueryFieldValueDelegate != null)
             {
                 // Whatever the handler writes to value replaces the caller's string, including
                 // null.
-                m_QueryFieldValueDelegate(layerId, objectId, fieldIndex, fieldName, out value);
+                m_QueryFieldValueDelegate(mapID, layerID, oid, field, out value);
                 return;
             }
             value = null;
