@@ -9,7 +9,7 @@ namespace ZalroFenViewer
     /// </summary>
     [ComImport]
     [Guid("FDD4AA29-E10D-4482-9914-234CADCCB761")]
-    [TypeLibType(0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     public interface IScene
     {
         [DispId(1)]
@@ -51,7 +51,7 @@ namespace ZalroFenViewer
         [DispId(10)]
         void FlyTo([In, MarshalAs(UnmanagedType.Interface)] Vector3 position, [In, MarshalAs(UnmanagedType.Interface)] Vector3 direction, [In, MarshalAs(UnmanagedType.Interface)] Vector3 FocusPoint, [In] float speed);
 
-        [DispId(0xb)]
+        [DispId(11)]
         void ClearSelection();
 
         /// <summary>
