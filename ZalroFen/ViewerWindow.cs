@@ -293,9 +293,6 @@ namespace ZalroFen
 
         private void ShowScene()
         {
-            IScene scene;
-
-            scene = this.SceneViewer.Scene;
             if (this.SceneViewer.Scene != null)
             {
                 this.Text = this.SceneViewer.Scene.Name + " - Scenario 3D Viewer";
@@ -303,7 +300,6 @@ namespace ZalroFen
 
             this.TOC.Scene = this.SceneViewer;
 
-            ITool tool = this.SceneViewer.CurrentTool;
             this.mnuViewDebugInfo.Checked = this.SceneViewer.ShowDebugInfo;
             this.mnuViewCompass.Checked = this.SceneViewer.ShowCompass;
             this.mnuViewLocation.Checked = this.SceneViewer.ShowLocationInfo;
@@ -1173,7 +1169,7 @@ namespace ZalroFen
             focpnt.Set((float)mark.FocusPoint.X, (float)mark.FocusPoint.Y, (float)mark.FocusPoint.Z);
             speed = AppSettings.FlyToSpeed;
 
-            this.SceneViewer.Scene.FlyTo(campos, camdir, focpnt, (float)speed);
+            this.SceneViewer.Scene.FlyTo(campos, camdir, focpnt, speed);
         }
 
         private void BookmarkMenuItem_Click(object sender, EventArgs e)
