@@ -1923,7 +1923,7 @@ namespace ZalroFen
             List<UInt32> sfids;
             IFeatureSelection selection;
             ILayer layer;
-            Boolean s3dfeatures = false;
+            Boolean featuresSelected = false;
 
             foreach (UInt32 id in message.Layers)
             {
@@ -1946,7 +1946,7 @@ namespace ZalroFen
                     // are enabled if at least one listed layer received features.
                     if (sfids.Count > 0)
                     {
-                        s3dfeatures = true;
+                        featuresSelected = true;
                     }
 
                     foreach (UInt32 s3dfid in sfids)
@@ -1961,8 +1961,8 @@ namespace ZalroFen
             }
 
             // Update GUI
-            mnuClearSelection.Enabled = s3dfeatures;
-            mnuZoomToSelection.Enabled = s3dfeatures;
+            mnuClearSelection.Enabled = featuresSelected;
+            mnuZoomToSelection.Enabled = featuresSelected;
         }
 
         private void Messenger_ClientConnected(object sender, EventArgs e)
