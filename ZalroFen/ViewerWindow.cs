@@ -293,9 +293,6 @@ namespace ZalroFen
 
         private void ShowScene()
         {
-            IScene scene;
-
-            scene = this.SceneViewer.Scene;
             if (this.SceneViewer.Scene != null)
             {
                 this.Text = this.SceneViewer.Scene.Name + " - Scenario 3D Viewer";
@@ -303,7 +300,6 @@ namespace ZalroFen
 
             this.TOC.Scene = this.SceneViewer;
 
-            ITool tool = this.SceneViewer.CurrentTool;
             this.mnuViewDebugInfo.Checked = this.SceneViewer.ShowDebugInfo;
             this.mnuViewCompass.Checked = this.SceneViewer.ShowCompass;
             this.mnuViewLocation.Checked = this.SceneViewer.ShowLocationInfo;
@@ -1173,7 +1169,7 @@ namespace ZalroFen
             focpnt.Set((float)mark.FocusPoint.X, (float)mark.FocusPoint.Y, (float)mark.FocusPoint.Z);
             speed = AppSettings.FlyToSpeed;
 
-            this.SceneViewer.Scene.FlyTo(campos, camdir, focpnt, (float)speed);
+            this.SceneViewer.Scene.FlyTo(campos, camdir, focpnt, speed);
         }
 
         private void BookmarkMenuItem_Click(object sender, EventArgs e)
@@ -1927,7 +1923,7 @@ namespace ZalroFen
             List<UInt32> sfids;
             IFeatureSelection selection;
             ILayer layer;
-            Boolean s3dfeatures = false;
+            Boolean featuresSelected = false;
 
             foreach (UInt32 id in message.Layers)
             {
@@ -1950,7 +1946,7 @@ namespace ZalroFen
                     // are enabled if at least one listed layer received features.
                     if (sfids.Count > 0)
                     {
-                        s3dfeatures = true;
+                        featuresSelected = true;
                     }
 
                     foreach (UInt32 s3dfid in sfids)
@@ -1965,8 +1961,8 @@ namespace ZalroFen
             }
 
             // Update GUI
-            mnuClearSelection.Enabled = s3dfeatures;
-            mnuZoomToSelection.Enabled = s3dfeatures;
+            mnuClearSelection.Enabled = featuresSelected;
+            mnuZoomToSelection.Enabled = featuresSelected;
         }
 
         private void Messenger_ClientConnected(object sender, EventArgs e)
