@@ -513,7 +513,7 @@ namespace ZalroFen
         }
         #endregion Movie Format
         #region Window Locations
-        public static WindowLocation TourCountrolWindowLocation
+        public static WindowLocation TourControlWindowLocation
         {
             get { return _tourControlWindowLoc; }
             set { _tourControlWindowLoc = value; }

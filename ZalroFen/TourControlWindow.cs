@@ -87,10 +87,10 @@ namespace ZalroFen
 
             // An empty stored location means no position has been saved yet, so the window is
             // centred on the viewer instead.
-            if (AppSettings.TourCountrolWindowLocation.IsEmpty)
+            if (AppSettings.TourControlWindowLocation.IsEmpty)
                 ViewerWindow.Instance.CenterWindow(this);
             else
-                AppSettings.TourCountrolWindowLocation.Apply(this);
+                AppSettings.TourControlWindowLocation.Apply(this);
 		}
 
 
@@ -358,7 +358,7 @@ namespace ZalroFen
 		{
             // The window position is saved before the tour stops, so it is stored even if stopping
             // throws.
-            AppSettings.TourCountrolWindowLocation = new WindowLocation(this, false);
+            AppSettings.TourControlWindowLocation = new WindowLocation(this, false);
             AppSettings.Save();
 
 			// Stop any tour that is running.
