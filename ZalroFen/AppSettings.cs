@@ -165,19 +165,19 @@ namespace ZalroFen
             string subKey = Path.Combine(VIEWER_REG_KEY, "MRU");
             try 
             {
-                RegistryKey _key = Registry.CurrentUser.OpenSubKey(subKey);
-                if (_key != null)
+                RegistryKey key = Registry.CurrentUser.OpenSubKey(subKey);
+                if (key != null)
                 {
                     // Only the first MRUCount entries, named 0, 1, 2 and so on, are read; empty
                     // slots are skipped, so the list can be shorter than the count.
                     for (int i = 0; i < _recentFileCount; i++)
                     {
                         string name = i.ToString();
-                        string val = Convert.ToString(_key.GetValue(name, null));
+                        string val = Convert.ToString(key.GetValue(name, null));
                         if (!string.IsNullOrEmpty(val))
                             _recentFiles.Add(val);
                     }
-                    _key.Close();
+                    key.Close();
                 }
             }
             catch (System.Security.SecurityException){}
