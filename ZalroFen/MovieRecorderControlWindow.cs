@@ -112,7 +112,7 @@ namespace ZalroFen
 					recorder.OutputHeight = (uint)AppSettings.MovieHeight;
 				}
 				recorder.FramesPerSecond = (float)AppSettings.MovieFrameRate;
-				recorder.LoadOptions((ZalroFenViewer.IStream)AppSettings.GetMovieFormat());
+				recorder.LoadOptions(AppSettings.GetMovieFormat());
 
 				recorder.StartRecording(_viewer.Scene);
 				_recorder = recorder;

@@ -253,7 +253,7 @@ namespace ZalroFen
                     recorder.OutputHeight = (uint)AppSettings.MovieHeight;
                 }
                 recorder.FramesPerSecond = (float)AppSettings.MovieFrameRate;
-                recorder.LoadOptions((ZalroFenViewer.IStream)AppSettings.GetMovieFormat());
+                recorder.LoadOptions(AppSettings.GetMovieFormat());
 
                 _tourManager.RecordMovie(recorder);
             }

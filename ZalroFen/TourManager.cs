@@ -269,7 +269,7 @@ namespace ZalroFen {
 
         // Assumes GetValueAt returns an instance held in Bookmarks, otherwise IndexOf yields -1
         // and more is reported true.
-        SceneFileBookmark current = _tour.GetValueAt((double)_playedTime);
+        SceneFileBookmark current = _tour.GetValueAt(_playedTime);
 
         // do flyto
         Vector3 cameraPosition = new Vector3Class();
@@ -314,7 +314,7 @@ namespace ZalroFen {
       } else if (_status == PlayStatus.RecordingMovie) {
         // Movie rendering forces a fixed step, e.g. 25 fps gives 0.04 seconds per frame regardless
         // of render speed.
-        float timeStep = 1.0f / (float)_movieRecorder.FramesPerSecond;
+        float timeStep = 1.0f / _movieRecorder.FramesPerSecond;
         _sceneControl.ForceTimeSinceLastFrame(timeStep);
         _playedTime += timeStep;
         this.OnPlayedTimeChanged(EventArgs.Empty);
