@@ -234,8 +234,7 @@ namespace ZalroFen
             dlg.Filter = "Movie Files (*.avi)|*.avi|All Files (*.*)|*.*";
             dlg.InitialDirectory = AppSettings.MovieFolder;
             dlg.AddExtension = true;
-            DialogResult saveResult = dlg.ShowDialog(this);
-            if (saveResult == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 // Set properties of the output movie.
                 ZalroFenViewer.IMovieRecorder recorder = new ZalroFenViewer.MovieRecorderClass();
