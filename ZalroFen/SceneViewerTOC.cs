@@ -281,7 +281,7 @@ namespace ZalroFen
 			node.SelectedImageIndex = node.ImageIndex;
 		}
 
-		private void ApplyNodeVisiblity(TreeNode node)
+		private void ApplyNodeVisibility(TreeNode node)
 		{
 			NodeInfo info = node.Tag as NodeInfo;
 			if (info != null)
@@ -639,7 +639,7 @@ namespace ZalroFen
 							// The visibility only toggles when the checkbox image is hit. Clicking
 							// the layer's text just selects it.
 							info.Checked = !info.Checked;
-							ApplyNodeVisiblity(node);
+							ApplyNodeVisibility(node);
 						}
 					}
 				}
