@@ -87,10 +87,10 @@ namespace ZalroFen
 
             // An empty stored location means no position has been saved yet, so the window is
             // centred on the viewer instead.
-            if (AppSettings.TourCountrolWindowLocation.IsEmpty)
+            if (AppSettings.TourControlWindowLocation.IsEmpty)
                 ViewerWindow.Instance.CenterWindow(this);
             else
-                AppSettings.TourCountrolWindowLocation.Apply(this);
+                AppSettings.TourControlWindowLocation.Apply(this);
 		}
 
 
@@ -234,8 +234,7 @@ namespace ZalroFen
             dlg.Filter = "Movie Files (*.avi)|*.avi|All Files (*.*)|*.*";
             dlg.InitialDirectory = AppSettings.MovieFolder;
             dlg.AddExtension = true;
-            DialogResult saveResult = dlg.ShowDialog(this);
-            if (saveResult == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 // Set properties of the output movie.
                 ZalroFenViewer.IMovieRecorder recorder = new ZalroFenViewer.MovieRecorderClass();
@@ -253,7 +252,7 @@ namespace ZalroFen
                     recorder.OutputHeight = (uint)AppSettings.MovieHeight;
                 }
                 recorder.FramesPerSecond = (float)AppSettings.MovieFrameRate;
-                recorder.LoadOptions((ZalroFenViewer.IStream)AppSettings.GetMovieFormat());
+                recorder.LoadOptions(AppSettings.GetMovieFormat());
 
                 _tourManager.RecordMovie(recorder);
             }
@@ -358,7 +357,7 @@ namespace ZalroFen
 		{
             // The window position is saved before the tour stops, so it is stored even if stopping
             // throws.
-            AppSettings.TourCountrolWindowLocation = new WindowLocation(this, false);
+            AppSettings.TourControlWindowLocation = new WindowLocation(this, false);
             AppSettings.Save();
 
 			// Stop any tour that is running.
