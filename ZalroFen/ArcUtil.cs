@@ -87,7 +87,7 @@ namespace ZalroFen
 
 		private static ITableWrapper GetTable(IScene scene, uint layerID)
 		{
-			ILayer mapLayer = ((IMapCollection) scene.Maps).FindLayerByID(layerID);
+			ILayer mapLayer = scene.Maps.FindLayerByID(layerID);
 			return GetTable(mapLayer);
 		}
 
@@ -106,8 +106,8 @@ namespace ZalroFen
 			{
 				try
 				{
-					int pFidx;
-					obj = _catalog.GetObjectFromFullName(layer.Source, out pFidx);
+					int numFound;
+					obj = _catalog.GetObjectFromFullName(layer.Source, out numFound);
 
 					if (!obj.Null)
 					{
@@ -156,7 +156,7 @@ namespace ZalroFen
 		/// <param name="layerID">The ID of the layer, or null</param>
 		public static List<FieldInfo> GetFields(IScene scene, uint layerID)
 		{
-			ILayer layer = ((IMapCollection) scene.Maps).FindLayerByID(layerID);
+			ILayer layer = scene.Maps.FindLayerByID(layerID);
 			return GetFields(layer);
 		}
 
@@ -186,8 +186,8 @@ namespace ZalroFen
 			}
 			else
 			{
-				DataTable table1 = GetCsvTable(ViewerWindow.Instance.Package, layer);
-				foreach (DataColumn column in table1.Columns)
+				DataTable csvTable = GetCsvTable(ViewerWindow.Instance.Package, layer);
+				foreach (DataColumn column in csvTable.Columns)
 				{
 					fields.Add(new FieldInfo(column.ColumnName, column.ColumnName));
 				}
@@ -255,11 +255,11 @@ namespace ZalroFen
 			}
 			else
 			{
-				DataTable table1 = GetCsvTable(ViewerWindow.Instance.Package, layer);
+				DataTable csvTable = GetCsvTable(ViewerWindow.Instance.Package, layer);
 				// Matches the first CSV column as text against the oid; for example, a first
 				// column "ID" and oid 42 give "[ID]='42'". Only the first matching row is used.
-				string query = string.Format("[{0}]='{1}'", table1.Columns[0].ColumnName, oid);
-				DataRow[] rows = table1.Select(query);
+				string query = string.Format("[{0}]='{1}'", csvTable.Columns[0].ColumnName, oid);
+				DataRow[] rows = csvTable.Select(query);
 				if (rows.Length > 0)
 				{
 					// Each cell is cast to string, so every column of the CSV table must hold
@@ -313,9 +313,9 @@ namespace ZalroFen
 			}
 			else
 			{
-				DataTable table1 = GetCsvTable(ViewerWindow.Instance.Package, layer);
-				string query = string.Format("[{0}]='{1}'", table1.Columns[0].ColumnName, oid);
-				DataRow[] rows = table1.Select(query);
+				DataTable csvTable = GetCsvTable(ViewerWindow.Instance.Package, layer);
+				string query = string.Format("[{0}]='{1}'", csvTable.Columns[0].ColumnName, oid);
+				DataRow[] rows = csvTable.Select(query);
 				if (rows.Length > 0)
 					return (string) rows[0][field];
 			}
