@@ -310,7 +310,7 @@ namespace ZalroFen
                 // the camera as the node text
                 double dist = objects.get_distance(i);
                 // Object nodes here get no Tag, so selecting one shows no attributes.
-                TreeNode objectNode = layerNode.Nodes.Add(dist.ToString());
+                layerNode.Nodes.Add(dist.ToString());
             }
 
             treeSelection.ExpandAll();
@@ -325,8 +325,7 @@ namespace ZalroFen
             {
                 foreach(string val in ArcUtil.GetRow(_layer, oid))
                 {
-                    ListViewItem val_item = lstFields.Items[i];
-                    val_item.SubItems[1].Text = val;
+                    lstFields.Items[i].SubItems[1].Text = val;
                     i++;
                 }
             }
@@ -412,10 +411,10 @@ namespace ZalroFen
         {
             // A mouse-down with oid 0 (a terrain hit) is remembered so ShowSelectedTree can show
             // its ground location. Any other hit clears it.
-            if(((ZalroFenViewer.ISceneObject)e.sceneObject).oid == 0)
+            if(e.sceneObject.oid == 0)
             {
-                _lastClickLayer = ((ZalroFenViewer.ISceneObject)e.sceneObject).Layer;
-                _lastClickLocation = ((ZalroFenViewer.ISceneObject)e.sceneObject).Location;
+                _lastClickLayer = e.sceneObject.Layer;
+                _lastClickLocation = e.sceneObject.Location;
             }
             else
             {
