@@ -221,7 +221,7 @@ namespace ZalroFen
         {
             if (!_ignoreControls)
             {
-                _viewer.FarClipDistance = (double)trkViewDistance.Value;
+                _viewer.FarClipDistance = trkViewDistance.Value;
             }
         }
 

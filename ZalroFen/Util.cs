@@ -41,16 +41,15 @@ namespace ZalroFen
 
         public static Color ToColor(IColor color)
         {
-            // Components are cast to int, and Color.FromArgb throws for any outside 0..255. Alpha
-            // is always fully opaque.
-            return Color.FromArgb((int)color.R, (int)color.G, (int)color.B);
+            // Alpha is always fully opaque.
+            return Color.FromArgb(color.R, color.G, color.B);
         }
 
         public static IColor ToSVColor(Color color)
         {
-            ColorClass dotNetColor = new ColorClass();
-            dotNetColor.SetRGB(color.R, color.G, color.B);
-            return dotNetColor;
+            ColorClass svColor = new ColorClass();
+            svColor.SetRGB(color.R, color.G, color.B);
+            return svColor;
         }
 
         public static List<ILayer> GetLayers(IMap map)
