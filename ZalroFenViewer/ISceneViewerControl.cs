@@ -13,8 +13,7 @@ namespace ZalroFenViewer
     public interface ISceneViewerControl
     {
         /// <summary>
-        /// DispIds must match the native type library; the gaps in numbering are members this
-        /// declaration leaves out.
+        /// DispIds must match the native type library.
         /// </summary>
         [DispId(1)]
         void LoadScene([In][MarshalAs(UnmanagedType.BStr)] string Location, [In][MarshalAs(UnmanagedType.BStr)] string xml);
@@ -80,7 +79,7 @@ namespace ZalroFenViewer
         bool Wireframe { get; [param: In] set; }
 
         /// <summary>
-        /// Drops the scene on show.
+        /// Closes the scene that is shown.
         /// </summary>
         [DispId(19)]
         void CloseScene();
